@@ -185,7 +185,7 @@ public partial class GameMain : MonoBehaviour {
 	{	//プレイ出来るかな？
 		if (SingletonMonoBehaviour<MovieAdManager>.Instance.CanPlay())
 		{	//プレイ開始！ＧＯ！
-			SingletonMonoBehaviour<MovieAdManager>.Instance.Play(OnFinished, OnFailed, OnFailed);
+			SingletonMonoBehaviour<MovieAdManager>.Instance.Play(OnFinished, OnFailed, OnSkipped);
 		}
 	}
 

@@ -11,7 +11,7 @@ public partial class GameMain : MonoBehaviour
 		{
 			NotInputAd_Flag = true;
 		}
-		if (NotInputAd_Flag)
+		if (NotInputAd_Flag && Input.GetMouseButtonDown(0))
 		{
 			NotInputAd_OnTime = Time.realtimeSinceStartup;
 			NotInputAd_TimeInputFlag = true;

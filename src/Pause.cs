@@ -170,8 +170,8 @@ public class Pause : MonoBehaviour
 		}
 		
 		/// <summary>
-		/// Starts a video only when MovieAdManager.CanPlay is true; OnFinished and OnFailed record
-		/// the outcome in analytics.
+		/// Starts a video only when MovieAdManager.CanPlay is true; OnFinished, OnFailed and
+		/// OnSkipped record the outcome in analytics.
 		/// </summary>
 		public void PlayAdMovie()
 		{
@@ -180,7 +180,7 @@ public class Pause : MonoBehaviour
 				SingletonMonoBehaviour<MovieAdManager>.Instance.Play(
 					OnFinished,
 					OnFailed,
-					OnFailed
+					OnSkipped
 				);
 			}
 		}
@@ -255,7 +255,7 @@ public class Pause : MonoBehaviour
 			string eventName2 = "Options";
 			Dictionary<string, object> parameters2 = new Dictionary<string, object>()
 			{
-				{"AnOption_UnityAds", SingletonMonoBehaviour<AnalyticsManager>.Instance.AnOptions_UnityAds}
+				{"AnOptions_UnityAds", SingletonMonoBehaviour<AnalyticsManager>.Instance.AnOptions_UnityAds}
 			};
 			Analytics.CustomEvent(eventName2, parameters2);
 

@@ -6,6 +6,6 @@ using UnityEngine;
 public class QuitApplication : MonoBehaviour {
 
 	public void Quit(){
-
+		Application.Quit();
 	}
 }

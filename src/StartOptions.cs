@@ -354,6 +354,14 @@ public class StartOptions : MonoBehaviour {
 	
 	public void PlayNewMusic()
 	{
+		if(GameObject.Find ("SoundTitleManager") != null)
+		{
+			SoundTitleManager.Instance.PlayBGM(musicToChangeTo);
+		}
+		else
+		{
+			SoundManager.Instance.PlayBGM(musicToChangeTo);
+		}
 	}
 
 //------------ HideDelayed Function ------------//

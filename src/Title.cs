@@ -436,8 +436,7 @@ public class Title : MonoBehaviour
             }
             else
             {
-                // Counted here and again when Android or iOS shows the interstitial, so one mobile
-                // tap adds 2 to AnTitle_OtherApp_Page.
+                // Counted once for each tap, whether or not an interstitial shows.
                 SingletonMonoBehaviour<AnalyticsManager>.Instance.AnTitle_OtherApp_Page++;
                 Analytics.CustomEvent(
                     "Title",
@@ -453,24 +452,10 @@ public class Title : MonoBehaviour
                 if (Application.platform == RuntimePlatform.Android)
                 {
                     GameObject.Find("AdMobManager(Clone)").GetComponent<AdMobManager>().displayInterstitial();
-                    SingletonMonoBehaviour<AnalyticsManager>.Instance.AnTitle_OtherApp_Page++;
-                    Analytics.CustomEvent(
-                    "Title",
-                    new Dictionary<string, object>
-                    {
-                        { "AnTitle_OtherApp_Page", SingletonMonoBehaviour<AnalyticsManager>.Instance.AnTitle_OtherApp_Page }
-                    });
                 }
                 else if (Application.platform == RuntimePlatform.IPhonePlayer)
                 {
                     GameObject.Find("AdMobManager(Clone)").GetComponent<AdMobManager>().displayInterstitial();
-                    SingletonMonoBehaviour<AnalyticsManager>.Instance.AnTitle_OtherApp_Page++;
-                    Analytics.CustomEvent(
-                    "Title",
-                    new Dictionary<string, object>
-                    {
-                        { "AnTitle_OtherApp_Page", SingletonMonoBehaviour<AnalyticsManager>.Instance.AnTitle_OtherApp_Page }
-                    });
                 }
                 else
                 {
@@ -599,11 +584,10 @@ public class Title : MonoBehaviour
     //UnityAdsの再生処理
     public void PlayAdMovie()
     {
-        // The video plays only when MovieAdManager reports it can; OnFailed is passed as both the
-        // second and the third callback.
+        // The video plays only when MovieAdManager reports it can.
         if (MovieAdManager.Instance.CanPlay())
         {
-            MovieAdManager.Instance.Play(OnFinished, OnFailed, OnFailed);
+            MovieAdManager.Instance.Play(OnFinished, OnFailed, OnSkipped);
         }
     }
 

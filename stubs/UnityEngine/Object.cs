@@ -71,7 +71,7 @@ namespace UnityEngine
             copy.transform.position = position;
             foreach (Component c in source.components.Where(c => !(c is Transform)))
             {
-                Component added = copy.AddComponent(c.GetType(), clone =>
+                copy.AddComponent(c.GetType(), clone =>
                 {
                     for (Type t = c.GetType(); t != typeof(Component); t = t.BaseType)
                         foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))

@@ -128,7 +128,7 @@ namespace UnityEngine
                 if (b.awoken && b.isActiveAndEnabled) Send(b, message, args);
         }
 
-        internal static void EndOfFrame()
+        static void EndOfFrame()
         {
             ProcessDestroys();
             if (loadRequest < 0) return;

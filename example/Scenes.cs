@@ -152,7 +152,7 @@ public static class Scenes
             }
             if (i == 0) continue;
             Button("move_view_" + i, null);
-            Button("Return_view_" + i, views[i]);
+            if (i >= 6) Button("Return_view_" + i, views[i]);
         }
         foreach (string name in PlayObjects.Split(' '))
         {

@@ -100,7 +100,7 @@ public class SoundTitleManager : MonoBehaviour
 
         // ミュートボタン
         BGMsource.mute = volume.Mute;
-        // Settings are pushed every frame, so they override any level set directly on a source.
+        // Settings are pushed every frame; the music level waits while a fade lowers it.
         foreach (var source in SEsources)
         {
             source.mute = volume.Mute;
@@ -112,7 +112,10 @@ public class SoundTitleManager : MonoBehaviour
         }
 
         // 音量操作ボタン
-        BGMsource.volume = volume.BGM;
+        if (FadeBGM_Flag == false)
+        {
+            BGMsource.volume = volume.BGM;
+        }
         foreach (var source in SEsources)
         {
             source.volume = volume.SE;
@@ -134,8 +137,7 @@ public class SoundTitleManager : MonoBehaviour
             }
             Debug.Log("BGMsource.volume:" + BGMsource.volume);
 
-            // This check runs just after the volume line above sets the source to volume.BGM, so
-            // it sees that level.
+            // The fade ends once the coroutine has brought the music to silence.
             if (BGMsource.volume <= 0f)
             {
                 FadeBGM_Flag = false;

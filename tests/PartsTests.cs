@@ -6,10 +6,20 @@ using static Session;
 public class PartsTests
 {
     [Fact]
-    public void SoundManagerCarriesTheTitleVolumeReusesSourcesAndFadesToTheNextTrack()
+    public void TitleMusicFadesToSilenceThenSoundManagerCarriesItsVolumeReusesSourcesAndFades()
     {
         using var s = new Session();
-        s.Do("wait 10.5", "click UI SetAudioLevels.SetMusicLevel 0.5", "click UI StartOptions.StartButtonClicked", "wait 1", "tap Opening_us", "wait 1.5");
+        s.Do("wait 10.5", "click UI SetAudioLevels.SetMusicLevel 0.5");
+        AudioSource title = SoundTitleManager.Instance.GetComponent<AudioSource>();
+        SoundTitleManager.Instance.PlayBGM_Fade(1);
+        s.Do("wait 1");
+        Assert.True(title.volume < 0.5f);
+        s.Do("wait 1.5");
+        Assert.Contains("BGMsource.volume:0" + System.Environment.NewLine, s.Output);
+        s.Mark().Do("wait 0.1");
+        Assert.DoesNotContain("BGMsource.volume", s.Output);
+
+        s.Do("click UI StartOptions.StartButtonClicked", "wait 1", "tap Opening_us", "wait 1.5");
         SoundManager sound = SoundManager.Instance;
         Assert.Equal(0.5f, sound.volume.BGM);
         Assert.Null(GameObject.Find("SoundTitleManager"));

@@ -46,8 +46,9 @@ public class PlayTests
         Assert.True(Active("view_10"));
         s.Do("tap Return_view_10");
         Assert.Equal(9, Game<int>("ViewSpot"));
-        s.Do("tap Return_view_9");
+        s.Do("tap Return_view_9", "tap Return_view_1");
         Assert.Equal(1, Game<int>("ViewSpot"));
+        Assert.Contains("no active collider named Return_view_1", s.Output);
         s.Do("tap LBtn_view_1");
         Assert.True(Active("view_0"));
         Assert.False(Active("view_1"));

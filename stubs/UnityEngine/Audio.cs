@@ -26,7 +26,7 @@ namespace UnityEngine
         public AudioClip clip { get; set; }
         public bool loop { get; set; }
         public bool mute { get; set; }
-        public float volume { get; set; } = 1f;
+        public float volume { get; set { field = Mathf.Clamp01(value); } } = 1f;
 
         public bool isPlaying
         {

@@ -29,8 +29,10 @@ class FlashEffect : MonoBehaviour {
     }
 
     void OnGUI() {
-        float d = Mathf.Clamp01(Time.deltaTime * 2);
-        alpha = Mathf.Clamp01(alpha - d);
+        if (Event.current.type == EventType.Repaint) {
+            float d = Mathf.Clamp01(Time.deltaTime * 2);
+            alpha = Mathf.Clamp01(alpha - d);
+        }
         GUI.color = new Color(1, 1, 1, alpha);
         GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), texture);
         if (alpha == 0.0f) Destroy(gameObject);

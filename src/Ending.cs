@@ -41,7 +41,9 @@ public class Ending : MonoBehaviour {
 
 	void Start () {
         //広告実行Wait時間
-        AdWaitTime = GameObject.Find("UI").GetComponent<StartOptions>().AdWaitTime_Base;
+        if (GameObject.Find("UI") != null) {
+            AdWaitTime = GameObject.Find("UI").GetComponent<StartOptions>().AdWaitTime_Base;
+        }
 
         //UIオブジェクト
         UIObj = GameObject.Find("UI");

@@ -221,12 +221,15 @@ public partial class GameMain : MonoBehaviour {
 	}
 
 	void OnDestroy(){
-		AnalyticsSave ();
+		if (!QuitReport_Flag) {
+			AnalyticsSave ();
+		}
 	}
 
 	void OnApplicationQuit(){
 		//レポート送信
 		AnalyticsSave ();
+		QuitReport_Flag = true;
 	}
 
 	private void AnalyticsSave(){

@@ -564,6 +564,18 @@ switch (fs0)
             Obj_28_Number_5.GetComponent<Roll_Number>().SetNumber(0);
             Obj_28_Number_6.GetComponent<Roll_Number>().SetNumber(0);
 
+            //貼った状態も戻し、ポスターを手に戻す
+            GameObject[] PosterNots = { Obj_PosterNot0, Obj_PosterNot1, Obj_PosterNot2, Obj_PosterNot3, Obj_PosterNot4, Obj_PosterNot5, Obj_PosterNot6 };
+            for (int i = 0; i < 7; i++)
+            {
+                if (Prog_Item_Poster_Flag[i])
+                {
+                    PosterNots[i].GetComponent<Renderer>().enabled = false;
+                }
+                PosterInput1Btn[i] = -1;
+            }
+            Dis_ItemGet(0);
+            Prog_Gimmic_PosterInputOrder_Flag = 0;
         }
 
 

@@ -78,6 +78,9 @@ public partial class GameMain : MonoBehaviour
 	
 	//点滅させるかどうか.
 	bool FlickFlag = false;
+
+	//終了時のレポート送信済みか.
+	bool QuitReport_Flag = false;
 	
 	//Viewフラグ.
 	int ViewSpot 				= 0;

@@ -57,12 +57,13 @@ public class ShareManager : MonoBehaviour
             new object[0]
         );
 
-        intent.Call<AndroidJavaObject>("setAction", "android.intent.action.SEND");
-        intent.Call<AndroidJavaObject>("setType", "text/plain");
-        intent.Call<AndroidJavaObject>("putExtra", "android.intent.extra.TEXT", shareMessage);
+        intent.Call<AndroidJavaObject>("setAction", "android.intent.action.SEND").Dispose();
+        intent.Call<AndroidJavaObject>("setType", "text/plain").Dispose();
+        intent.Call<AndroidJavaObject>("putExtra", "android.intent.extra.TEXT", shareMessage).Dispose();
         unityActivity.Call("startActivity", intent);
 
         intent.Dispose();
         unityActivity.Dispose();
+        unityPlayer.Dispose();
     }
 }

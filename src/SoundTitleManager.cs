@@ -3,7 +3,7 @@
  * effect and 16 voice sources but a non-looping music source. It removes itself in Awake and again
  * in Start when an object named SoundManager exists. Otherwise it persists across scenes, so the
  * game manager can later copy its BGM and SE levels. Its fade runs in the FadeTime coroutine,
- * which only lowers the music volume and switches no track.
+ * which only lowers the music volume and switches no track; the music stops once it is silent.
  */
 using System.Collections;
 using UnityEngine;
@@ -137,10 +137,12 @@ public class SoundTitleManager : MonoBehaviour
             }
             Debug.Log("BGMsource.volume:" + BGMsource.volume);
 
-            // The fade ends once the coroutine has brought the music to silence.
+            // The fade ends once the coroutine has brought the music to silence, and the music
+            // stops there so the restored level is not heard.
             if (BGMsource.volume <= 0f)
             {
                 FadeBGM_Flag = false;
+                StopBGM();
             }
         }
 

@@ -149,8 +149,8 @@ public class StartOptions : MonoBehaviour {
 		if (GameObject.Find ("TitleManager") != null && GameObject.Find ("TitleManager").GetComponent<Title> ().NowLoading_EndFlag == true)
 		{
 		
-			// The else branch runs both when changeScenes is off and when a click has already gone
-			// through, and StartGameInScene has no OnDisStopFlag guard of its own.
+			// A click after one has gone through does nothing; StartGameInScene runs only when
+			// changeScenes is off.
 			if (changeScenes == true && OnDisStopFlag == false)
 			{
 				if(GameObject.Find ("SoundTitleManager") != null)
@@ -216,7 +216,7 @@ public class StartOptions : MonoBehaviour {
 				
 				animColorFade.SetTrigger("fade");
 			}
-			else
+			else if (changeScenes == false)
 			{
 				StartGameInScene();
 			}
@@ -291,7 +291,7 @@ public class StartOptions : MonoBehaviour {
 				
 				animColorFade.SetTrigger("fade");
 			}
-			else
+			else if (changeScenes == false)
 			{
 				StartGameInScene();
 			}

@@ -18,6 +18,7 @@ public class PartsTests
         Assert.Contains("BGMsource.volume:0" + System.Environment.NewLine, s.Output);
         s.Mark().Do("wait 0.1");
         Assert.DoesNotContain("BGMsource.volume", s.Output);
+        Assert.False(title.isPlaying);
 
         s.Do("click UI StartOptions.StartButtonClicked", "wait 1", "tap Opening_us", "wait 1.5");
         SoundManager sound = SoundManager.Instance;

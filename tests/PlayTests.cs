@@ -192,7 +192,8 @@ public class PlayTests
     public void PostersOnTheDeskInOrder3275146LeadToTheFirstEnding()
     {
         using var s = new Session();
-        LoadedWithAllPosters(s).Do("tap move_view_28");
+        LoadedWithAllPosters(s).Do("tap move_view_28", "tap 28_zoom22_2_Paste0", "tap 28_zoom22_2_Paste1", "tap move_view_21", "tap move_view_28", "tap move_view_28");
+        Assert.Equal(new[] { -1, -1, -1, -1, -1, -1, -1 }, Game<int[]>("PosterInput1Btn"));
         foreach (int place in new[] { 4, 1, 0, 5, 3, 6, 2 }) s.Do("tap 28_zoom22_2_Paste" + place);
         Assert.Equal(new[] { 3, 2, 7, 5, 1, 4, 6 }, Game<int[]>("PosterInput1Btn"));
         s.Do("wait 4");

@@ -1,7 +1,8 @@
 /*
  * Stand-in for Unity's rendering and 2D physics that the game's scripts call: Camera, Renderer,
- * SpriteRenderer, Sprite, CanvasRenderer, Texture2D, GUI and Physics2D with BoxCollider2D.
- * Nothing is drawn; the camera maps screen pixels to world units as an orthographic camera does.
+ * SpriteRenderer, Sprite, CanvasRenderer, Texture2D, GUI with Event, and Physics2D with
+ * BoxCollider2D. Nothing is drawn; the camera maps screen pixels to world units as an orthographic
+ * camera does.
  */
 using System.Linq;
 
@@ -97,6 +98,16 @@ namespace UnityEngine
         public static Color color { get; set; } = Color.white;
 
         public static void DrawTexture(Rect position, Texture image) { }
+    }
+
+    public enum EventType { Repaint }
+
+    /// <summary>The GUI event being handled: the player sends OnGUI once a frame, as the repaint.</summary>
+    public class Event
+    {
+        public static Event current { get; } = new Event();
+
+        public EventType type { get { return EventType.Repaint; } }
     }
 
     public class Collider2D : Behaviour

@@ -40,16 +40,14 @@ public class Ending : MonoBehaviour {
 	}
 
 	void Start () {
-        //広告実行Wait時間
-        if (GameObject.Find("UI") != null) {
-            AdWaitTime = GameObject.Find("UI").GetComponent<StartOptions>().AdWaitTime_Base;
-        }
-
         //UIオブジェクト
         UIObj = GameObject.Find("UI");
 
 		//◆◆◆◆◆　エンディング条件判定　◆◆◆◆◆//
 		if (UIObj != null) {
+			//広告実行Wait時間
+			AdWaitTime = UIObj.GetComponent<StartOptions>().AdWaitTime_Base;
+
 			//死亡エンディング
 			if (UIObj.GetComponent<StartOptions>().EndingFlag1 == true) {
 				//フラグ初期化

@@ -85,7 +85,7 @@ public partial class GameMain : MonoBehaviour
         {
             if (Prog_Gimmic_PosterInputOrder_Flag == Prog_Gimmic_PosterGetOrder_Flag)
             {
-                SoundManager.Instance.PlaySE(0);
+                SoundManager.Instance.PlaySE(SE_CLICK);
             }
 
 
@@ -239,7 +239,7 @@ switch (fs0)
 //-------------------------------------------------------------
                     Prog_Gimmic_PosterInputOrder_Flag++;
 
-                    SoundManager.Instance.PlaySE(_14_VIEW_ZOOM8);
+                    SoundManager.Instance.PlaySE(14);
 
                     Debug.Log("◆◆◆PosterInputBtn:" + PosterInput1Btn[0] + PosterInput1Btn[1] + PosterInput1Btn[2] + PosterInput1Btn[3] + PosterInput1Btn[4] + PosterInput1Btn[5] + PosterInput1Btn[6]);
 
@@ -260,12 +260,12 @@ switch (fs0)
                 }
                 else
                 {
-                    SoundManager.Instance.PlaySE(0);
+                    SoundManager.Instance.PlaySE(SE_CLICK);
                 }
             }
             else
             {
-                SoundManager.Instance.PlaySE(0);
+                SoundManager.Instance.PlaySE(SE_CLICK);
             }
         }
     }
@@ -274,7 +274,7 @@ switch (fs0)
     {
         InputWait_Flag = true;
         Prog_Gimmic_DoorOpen1_Flag = true;
-        SoundManager.Instance.PlaySE(9);
+        SoundManager.Instance.PlaySE(SE_DOOR1OPEN);
         yield return new WaitForSeconds(1.15f);
         Obj_27_zoom21_3.GetComponent<Renderer>().enabled = true;
         Change_ViewSpotInit();
@@ -290,7 +290,7 @@ switch (fs0)
     {
         InputWait_Flag = true;
         Prog_Gimmic_DoorOpen2_Flag = true;
-        SoundManager.Instance.PlaySE(10);
+        SoundManager.Instance.PlaySE(SE_DOOR2OPEN);
         yield return new WaitForSeconds(1.15f);
         Obj_21_zoom15_3.GetComponent<Renderer>().enabled = true;
         Change_ViewSpotInit();
@@ -307,7 +307,7 @@ switch (fs0)
     {
         InputWait_Flag = true;
         //紐回し
-        SoundManager.Instance.PlaySE(_25_VIEW_ZOOM19);
+        SoundManager.Instance.PlaySE(25);
         yield return new WaitForSeconds(0.05f);
         ItemGets[3].GetComponent<Item_Number>().SetItem(2);
         yield return new WaitForSeconds(0.5f);
@@ -324,7 +324,7 @@ switch (fs0)
     IEnumerator Poster1Clear()
     {
         InputWait_Flag = true;
-        SoundManager.Instance.PlaySE(8);
+        SoundManager.Instance.PlaySE(SE_R2BOXOPEN);
         yield return new WaitForSeconds(1.0f);
         Obj_23_zoom17_2_NumberBoxOpen.GetComponent<Renderer>().enabled = true;
         Obj_02_base2_2_NumberBoxOpen.GetComponent<Renderer>().enabled = true;
@@ -343,7 +343,7 @@ switch (fs0)
     IEnumerator Poster4Clear()
     {
         InputWait_Flag = true;
-        SoundManager.Instance.PlaySE(_26_VIEW_ZOOM20);
+        SoundManager.Instance.PlaySE(26);
         yield return new WaitForSeconds(0.75f);
         Obj_00_base0_2_SquareBoxOpen.GetComponent<Renderer>().enabled = true;
         Obj_01_base1_2_SquareBoxOpen.GetComponent<Renderer>().enabled = true;
@@ -365,8 +365,8 @@ switch (fs0)
     {
         InputWait_Flag = true;
 
-        SoundManager.Instance.PlaySE(_27_VIEW_ZOOM21);
-        SoundManager.Instance.PlaySE(7);
+        SoundManager.Instance.PlaySE(27);
+        SoundManager.Instance.PlaySE(SE_EVCLEAR);
 
         Obj_14_zoom8_2.GetComponent<Renderer>().enabled = true;
         Obj_00_base0_2_BuddhistAltarOpen.GetComponent<Renderer>().enabled = true;
@@ -382,7 +382,7 @@ switch (fs0)
     IEnumerator Poster5Clear()
     {
         InputWait_Flag = true;
-        SoundManager.Instance.PlaySE(7);//探索シーンのポジ
+        SoundManager.Instance.PlaySE(SE_EVCLEAR);//探索シーンのポジ
         yield return new WaitForSeconds(0.75f);
         Change_ViewSpotInit();
         ReturnView();
@@ -401,7 +401,7 @@ switch (fs0)
     {
         InputWait_Flag = true;
 
-        SoundManager.Instance.PlaySE(_28_VIEW_ZOOM22);
+        SoundManager.Instance.PlaySE(28);
 
         yield return new WaitForSeconds(0.8f);
         Obj_16_zoom10_2_IconBoxOpen.GetComponent<Renderer>().enabled = true;
@@ -421,7 +421,7 @@ switch (fs0)
     IEnumerator Poster7Clear()
     {
         InputWait_Flag = true;
-        SoundManager.Instance.PlaySE(_29_VIEW_ZOOM23);//探索シーンのポジ
+        SoundManager.Instance.PlaySE(29);//探索シーンのポジ
 
         yield return new WaitForSeconds(0.9f);
         Obj_00_base0_2_ArrowBoxOpen.GetComponent<Renderer>().enabled = true;
@@ -442,7 +442,7 @@ switch (fs0)
 
     void Change_ViewSpotInit()
     {
-        if (ViewSpot == 9 && Prog_Gimmic_DrawerOpen_Flag)
+        if (ViewSpot == _09_VIEW_ZOOM3 && Prog_Gimmic_DrawerOpen_Flag)
         {
             Prog_Gimmic_DrawerOpen_Flag = false;
 
@@ -452,7 +452,7 @@ switch (fs0)
             Col_move_view_12.SetActive(false);
             Col_09_zoom3_DrawerClose.SetActive(true);
 
-            SoundManager.Instance.PlaySE(_16_VIEW_ZOOM10);
+            SoundManager.Instance.PlaySE(16);
         }
 
         if (ViewSpot == _19_VIEW_ZOOM13 && Prog_Gimmic_PotOpen_Flag)
@@ -463,7 +463,7 @@ switch (fs0)
             Obj_19_zoom13_2_PotOpen.GetComponent<BoxCollider2D>().enabled = true;
             Obj_19_zoom13_2_PotOpen.GetComponent<Renderer>().enabled = false;
 
-            SoundManager.Instance.PlaySE(_17_VIEW_ZOOM11);
+            SoundManager.Instance.PlaySE(17);
         }
         if (ViewSpot == _26_VIEW_ZOOM20 && Prog_Gimmic_SlidingDoor2L_Flag)
         {
@@ -475,7 +475,7 @@ switch (fs0)
             Obj_26_zoom20_2.SetActive(true);
             Obj_26_zoom20_4.SetActive(true);
 
-            SoundManager.Instance.PlaySE(_11_VIEW_ZOOM5);
+            SoundManager.Instance.PlaySE(11);
         }
 
         if (ViewSpot == _26_VIEW_ZOOM20 && Prog_Gimmic_SlidingDoor2R_Flag)
@@ -487,7 +487,7 @@ switch (fs0)
             Obj_26_zoom20_2.SetActive(true);
             Obj_26_zoom20_4.SetActive(true);
 
-            SoundManager.Instance.PlaySE(_11_VIEW_ZOOM5);
+            SoundManager.Instance.PlaySE(11);
         }
 
         if (ViewSpot == _29_VIEW_ZOOM23 && Prog_Gimmic_SlidingDoor1_Flag && Prog_Gimmic_PosterInput2_Flag)
@@ -497,7 +497,7 @@ switch (fs0)
             Obj_29_zoom23_3.SetActive(false);
             Obj_29_zoom23_4_MazePosterNot.SetActive(false);
 
-            SoundManager.Instance.PlaySE(_11_VIEW_ZOOM5);
+            SoundManager.Instance.PlaySE(11);
         }
 
         if (ViewSpot == _15_VIEW_ZOOM9 && !Prog_Gimmic_Poster5_Flag)
@@ -514,7 +514,7 @@ switch (fs0)
             }
             if (SEactive)
             {
-                SoundManager.Instance.PlaySE(_22_VIEW_ZOOM16);
+                SoundManager.Instance.PlaySE(22);
             }
 
             Obj_15_zoom9_Btn0.GetComponent<Renderer>().enabled = false;
@@ -538,7 +538,7 @@ switch (fs0)
             }
         }
         
-        if (ViewSpot == 7 && !Prog_Gimmic_Poster7_Flag)
+        if (ViewSpot == _07_VIEW_ZOOM1 && !Prog_Gimmic_Poster7_Flag)
         {
             for (int i = 0; i <= 3; i++)
             {
@@ -592,7 +592,7 @@ switch (fs0)
             //シールをはがすリセット
             if (Prog_Gimmic_SealOff_Flag[0] || Prog_Gimmic_SealOff_Flag[1] || Prog_Gimmic_SealOff_Flag[2] || Prog_Gimmic_SealOff_Flag[3])
             {
-                SoundManager.Instance.PlaySE(_24_VIEW_ZOOM18);
+                SoundManager.Instance.PlaySE(24);
                 Prog_Gimmic_SealOff_Flag[0] = false;
                 Prog_Gimmic_SealOff_Flag[1] = false;
                 Prog_Gimmic_SealOff_Flag[2] = false;
@@ -612,7 +612,7 @@ switch (fs0)
     //視点変更用
     void Change_ViewSpot(int odd_ViewSpot)
     {
-        for (int i = 0; i <= 30; i++)
+        for (int i = 0; i <= VIEW_MAX; i++)
         {
             Views[i].SetActive(false);
         }
@@ -630,7 +630,7 @@ switch (fs0)
         ItemSelectBig_Flag = ItemNumber;
         FirstItemGet_Flag = true;
         Dis_ItemSelect(ItemNumber);
-        SoundManager.Instance.PlaySE(3);
+        SoundManager.Instance.PlaySE(SE_ITEMGET);
     }
 
     void OnSwipe(object sender, CustomInputEventArgs e)
@@ -687,8 +687,8 @@ switch (fs0)
         if (S.ToString() == "Bottom")
         {
             Debug.Log("aaa");
-            ViewSpot = 0;
-            SoundManager.Instance.PlaySE(1);
+            ViewSpot = _00_VIEW_BASE0;
+            SoundManager.Instance.PlaySE(SE_VIEWCHANGE);
             Change_ViewSpot(ViewSpot);
 
         }
@@ -711,7 +711,7 @@ switch (fs0)
         }
 
         Change_ViewSpot(ViewSpot);
-        SoundManager.Instance.PlaySE(5);
+        SoundManager.Instance.PlaySE(SE_KINUZURE);
     }
 
 
@@ -733,11 +733,11 @@ switch (fs0)
                 {
                     ItemSelect_Flag = IG_Flag;
 
-                    SoundManager.Instance.PlaySE(2);
+                    SoundManager.Instance.PlaySE(SE_ITEMSELECT);
 
 
                     Debug.Log("アイテム拡大中の選択アイテム:" + ItemSelect_Flag);
-                    for (int i = 0; i < 5; i++)
+                    for (int i = 0; i < ITEM_MAX; i++)
                     {
                         //半透明化
                         ItemGets[i].GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0.37f);
@@ -783,11 +783,11 @@ switch (fs0)
             {
                 ItemSelect_Flag = IG_Flag;
 
-                SoundManager.Instance.PlaySE(2);
+                SoundManager.Instance.PlaySE(SE_ITEMSELECT);
 
 
                 Debug.Log("選択アイテム:" + ItemSelect_Flag);
-                for (int i = 0; i < 5; i++)
+                for (int i = 0; i < ITEM_MAX; i++)
                 {
                     //半透明化
                     ItemGets[i].GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0.37f);

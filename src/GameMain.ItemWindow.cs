@@ -15,12 +15,12 @@ public partial class GameMain : MonoBehaviour
     {
         if (FirstItemGet_Flag == false)
         {
-            SoundManager.Instance.PlaySE(0);
+            SoundManager.Instance.PlaySE(SE_CLICK);
         }
 
         // Dims all five slots to 37% opacity, then sets the chosen one back to full. ItemGets
         // needs at least five entries, and IG_Flag must be 0 to 4.
-        for (int q = 0; q < 5; q++)
+        for (int q = 0; q < ITEM_MAX; q++)
         {
             ItemGets[q].GetComponent<SpriteRenderer>().color = new Color(1.0f, 1.0f, 1.0f, 0.37f);
         }
@@ -38,7 +38,7 @@ public partial class GameMain : MonoBehaviour
         ItemGets[IG_Flag].GetComponent<Transform>().position = new Vector3(0, 1f, 0.0f);
         ItemGets[IG_Flag].GetComponent<Transform>().localScale = new Vector3(1, 1f, 1);
 
-        ItemGets[IG_Flag].GetComponent<Renderer>().sortingOrder = _18_VIEW_ZOOM12;
+        ItemGets[IG_Flag].GetComponent<Renderer>().sortingOrder = 18;
 
     }
 
@@ -57,7 +57,7 @@ public partial class GameMain : MonoBehaviour
         // The flag skips the sound for this one close only and is then cleared.
         if (ItemSelectBigSENot_Flag == false)
         {
-            SoundManager.Instance.PlaySE(0);
+            SoundManager.Instance.PlaySE(SE_CLICK);
         }
         ItemSelectBigSENot_Flag = false;
 
@@ -68,7 +68,7 @@ public partial class GameMain : MonoBehaviour
         ItemGets[IG_Flag].GetComponent<Transform>().localScale = Odd_ItemGets_Scale;
         ItemGets[IG_Flag].GetComponent<Renderer>().sortingOrder = 40;
 
-        for (int q = 0; q < 5; q++)
+        for (int q = 0; q < ITEM_MAX; q++)
         {
             ItemGets[q].GetComponent<SpriteRenderer>().color = new Color(1.0f, 1.0f, 1.0f, 0.37f);
         }

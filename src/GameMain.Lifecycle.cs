@@ -172,7 +172,7 @@ public partial class GameMain : MonoBehaviour {
 		}
 
 		//アイテム取得フラグが１のオブジェクトは表示するように設定する
-		for (int itemFor = 0; itemFor < 5; itemFor++) {
+		for (int itemFor = 0; itemFor < ITEM_MAX; itemFor++) {
 			if (ItemGet_Flag [itemFor] == 1) {
 				ItemGets [itemFor].GetComponent<Renderer> ().enabled = true;
 			}

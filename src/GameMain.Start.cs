@@ -275,18 +275,18 @@ public partial class GameMain : MonoBehaviour {
         UIObj.GetComponent<StartOptions> ().EndingFlag1 = false;
         UIObj.GetComponent<StartOptions> ().EndingFlag2 = false;
 
-        for (int i = 0; i < 5; i++) {
+        for (int i = 0; i < ITEM_MAX; i++) {
             UnityEngine.GameObject.Find ("itemget" + i.ToString ()).GetComponent<Item_Number> ().SetItem (1);
         } //for i
     
-        for (int i = 0; i < 5; i++) {
+        for (int i = 0; i < ITEM_MAX; i++) {
             ItemGet_Flag [i] = 0;
             ItemGets [i] = GameObject.Find ("itemget" + i.ToString ());
             ItemGets [i].GetComponent<Renderer> ().enabled = false;
             UnityEngine.Debug.Log ("itemget" + i.ToString ());
         } //for i
     
-        for (int i = 0; i <= 30; i++) {
+        for (int i = 0; i <= VIEW_MAX; i++) {
             Views [i] = GameObject.Find ("view_" + i.ToString ());
             Views [i].SetActive (false);
             UnityEngine.Debug.Log ("view_" + i.ToString ());

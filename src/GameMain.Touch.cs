@@ -68,7 +68,7 @@ public partial class GameMain : MonoBehaviour
 									Flag = true;
 									DescriptionFlag = false;
 									DescriptionObj.SetActive(false);
-									SoundManager.Instance.PlaySE(0);
+									SoundManager.Instance.PlaySE(SE_CLICK);
 								}
 								return;
 							}
@@ -77,7 +77,7 @@ public partial class GameMain : MonoBehaviour
 							{
 								case "Opening_jp":
 									OPObj.SetActive(false);
-									SoundManager.Instance.PlaySE(0);
+									SoundManager.Instance.PlaySE(SE_CLICK);
 									Flag = true;
 									Views[0].GetComponent<Transform>().gameObject.SetActive(true);
 									OPEnd_Flag = true;
@@ -85,7 +85,7 @@ public partial class GameMain : MonoBehaviour
 									break;
 								case "Opening_us":
 									OPObj.SetActive(false);
-									SoundManager.Instance.PlaySE(0);
+									SoundManager.Instance.PlaySE(SE_CLICK);
 									Flag = true;
 									Views[0].SetActive(true);
 									OPEnd_Flag = true;
@@ -148,44 +148,44 @@ public partial class GameMain : MonoBehaviour
 								case "move_view_1":
 									Change_ViewSpotInit();
 									ViewReturn = ViewSpot;
-									Change_ViewSpot(1);
+									Change_ViewSpot(_01_VIEW_BASE1);
 									Flag = true;
-									SoundManager.Instance.PlaySE(5);
+									SoundManager.Instance.PlaySE(SE_KINUZURE);
 									break;
 								case "move_view_2":
 									Change_ViewSpotInit();
 									ViewReturn = ViewSpot;
-									Change_ViewSpot(2);
+									Change_ViewSpot(_02_VIEW_BASE2);
 									Flag = true;
-									SoundManager.Instance.PlaySE(5);
+									SoundManager.Instance.PlaySE(SE_KINUZURE);
 									break;
 								case "move_view_3":
 									Change_ViewSpotInit();
 									ViewReturn = ViewSpot;
-									Change_ViewSpot(3);
+									Change_ViewSpot(_03_VIEW_BASE3);
 									Flag = true;
-									SoundManager.Instance.PlaySE(5);
+									SoundManager.Instance.PlaySE(SE_KINUZURE);
 									break;
 								case "move_view_4":
 									Change_ViewSpotInit();
 									ViewReturn = ViewSpot;
-									Change_ViewSpot(4);
+									Change_ViewSpot(_04_VIEW_BASE4);
 									Flag = true;
-									SoundManager.Instance.PlaySE(5);
+									SoundManager.Instance.PlaySE(SE_KINUZURE);
 									break;
 								case "move_view_5":
 									Change_ViewSpotInit();
 									ViewReturn = ViewSpot;
-									Change_ViewSpot(5);
+									Change_ViewSpot(_05_VIEW_BASE5);
 									Flag = true;
-									SoundManager.Instance.PlaySE(5);
+									SoundManager.Instance.PlaySE(SE_KINUZURE);
 									break;
 								case "move_view_6":
 									Change_ViewSpotInit();
 									ViewReturn = ViewSpot;
-									Change_ViewSpot(6);
+									Change_ViewSpot(_06_VIEW_ZOOM0);
 									Flag = true;
-									SoundManager.Instance.PlaySE(5);
+									SoundManager.Instance.PlaySE(SE_KINUZURE);
 									break;
 
 								//トイレ手洗い
@@ -194,13 +194,13 @@ public partial class GameMain : MonoBehaviour
 									{
 										Change_ViewSpotInit();
 										ViewReturn2 = ViewSpot;
-										Change_ViewSpot(7);
+										Change_ViewSpot(_07_VIEW_ZOOM1);
 										Flag = true;
-										SoundManager.Instance.PlaySE(5);
+										SoundManager.Instance.PlaySE(SE_KINUZURE);
 									}
 									else
 									{
-										SoundManager.Instance.PlaySE(0);
+										SoundManager.Instance.PlaySE(SE_CLICK);
 									}
 									break;
 
@@ -209,42 +209,42 @@ public partial class GameMain : MonoBehaviour
 								case "move_view_8":
 									Change_ViewSpotInit();
 									ViewReturn2 = ViewSpot;
-									Change_ViewSpot(8);
+									Change_ViewSpot(_08_VIEW_ZOOM2);
 									Flag = true;
-									SoundManager.Instance.PlaySE(5);
+									SoundManager.Instance.PlaySE(SE_KINUZURE);
 									break;
 
 								//ダイニング
 								case "move_view_9":
 									Change_ViewSpotInit();
 									ViewReturn = ViewSpot;
-									Change_ViewSpot(9);
+									Change_ViewSpot(_09_VIEW_ZOOM3);
 									Flag = true;
-									SoundManager.Instance.PlaySE(5);
+									SoundManager.Instance.PlaySE(SE_KINUZURE);
 									break;
 
 								//ダイニング左物置
 								case "move_view_10":
 									ViewReturn2 = ViewSpot;
-									Change_ViewSpot(10);
+									Change_ViewSpot(_10_VIEW_ZOOM4);
 									Flag = true;
-									SoundManager.Instance.PlaySE(5);
+									SoundManager.Instance.PlaySE(SE_KINUZURE);
 									break;
 
 								//玄関
 								case "move_view_11":
 									ViewReturn2 = ViewSpot;
-									Change_ViewSpot((int)VIEW.zoom5);
+									Change_ViewSpot(_11_VIEW_ZOOM5);
 									Flag = true;
-									SoundManager.Instance.PlaySE(5);
+									SoundManager.Instance.PlaySE(SE_KINUZURE);
 									break;
 
 								//玄関横
 								case "move_view_12":
 									ViewReturn2 = ViewSpot;
-									Change_ViewSpot((int)VIEW.zoom6);
+									Change_ViewSpot(_12_VIEW_ZOOM6);
 									Flag = true;
-									SoundManager.Instance.PlaySE(5);
+									SoundManager.Instance.PlaySE(SE_KINUZURE);
 									break;
 
 								//ダイニング食器棚
@@ -253,13 +253,13 @@ public partial class GameMain : MonoBehaviour
 									{
 										Change_ViewSpotInit();
 										ViewReturn2 = ViewSpot;
-										Change_ViewSpot((int)VIEW.zoom7);
+										Change_ViewSpot(_13_VIEW_ZOOM7);
 										Flag = true;
-										SoundManager.Instance.PlaySE(5);
+										SoundManager.Instance.PlaySE(SE_KINUZURE);
 									}
 									else
 									{
-										SoundManager.Instance.PlaySE(0);
+										SoundManager.Instance.PlaySE(SE_CLICK);
 									}
 									break;
 
@@ -268,9 +268,9 @@ public partial class GameMain : MonoBehaviour
 								case "move_view_14":
 									Change_ViewSpotInit();
 									ViewReturn = ViewSpot;
-									Change_ViewSpot((int)VIEW.zoom8);
+									Change_ViewSpot(_14_VIEW_ZOOM8);
 									Flag = true;
-									SoundManager.Instance.PlaySE(5);
+									SoundManager.Instance.PlaySE(SE_KINUZURE);
 									break;
 
 								//アコーナー仏壇
@@ -279,13 +279,13 @@ public partial class GameMain : MonoBehaviour
 									{
 										Change_ViewSpotInit();
 										ViewReturn2 = ViewSpot;
-										Change_ViewSpot((int)VIEW.zoom9);
+										Change_ViewSpot(_15_VIEW_ZOOM9);
 										Flag = true;
-										SoundManager.Instance.PlaySE(5);
+										SoundManager.Instance.PlaySE(SE_KINUZURE);
 									}
 									else
 									{
-										SoundManager.Instance.PlaySE(0);
+										SoundManager.Instance.PlaySE(SE_CLICK);
 									}
 									break;
 
@@ -293,9 +293,9 @@ public partial class GameMain : MonoBehaviour
 								case "move_view_16":
 									Change_ViewSpotInit();
 									ViewReturn = ViewSpot;
-									Change_ViewSpot((int)VIEW.zoom10);
+									Change_ViewSpot(_16_VIEW_ZOOM10);
 									Flag = true;
-									SoundManager.Instance.PlaySE(5);
+									SoundManager.Instance.PlaySE(SE_KINUZURE);
 									break;
 
 								//ベランダ
@@ -304,13 +304,13 @@ public partial class GameMain : MonoBehaviour
 									{
 										Change_ViewSpotInit();
 										ViewReturn2 = ViewSpot;
-										Change_ViewSpot((int)VIEW.zoom11);
+										Change_ViewSpot(_17_VIEW_ZOOM11);
 										Flag = true;
-										SoundManager.Instance.PlaySE(5);
+										SoundManager.Instance.PlaySE(SE_KINUZURE);
 									}
 									else
 									{
-										SoundManager.Instance.PlaySE(0);
+										SoundManager.Instance.PlaySE(SE_CLICK);
 									}
 									break;
 
@@ -318,63 +318,63 @@ public partial class GameMain : MonoBehaviour
 								case "move_view_18":
 									Change_ViewSpotInit();
 									ViewReturn2 = ViewSpot;
-									Change_ViewSpot((int)VIEW.zoom12);
+									Change_ViewSpot(_18_VIEW_ZOOM12);
 									Flag = true;
-									SoundManager.Instance.PlaySE(5);
+									SoundManager.Instance.PlaySE(SE_KINUZURE);
 									break;
 
 								//ベットルーム奥
 								case "move_view_19":
 									Change_ViewSpotInit();
 									ViewReturn = ViewSpot;
-									Change_ViewSpot((int)VIEW.zoom13);
+									Change_ViewSpot(_19_VIEW_ZOOM13);
 									Flag = true;
-									SoundManager.Instance.PlaySE(5);
+									SoundManager.Instance.PlaySE(SE_KINUZURE);
 									break;
 
 								//マジック隠し部屋
 								case "move_view_20":
 									Change_ViewSpotInit();
 									ViewReturn = ViewSpot;
-									Change_ViewSpot((int)VIEW.zoom14);
+									Change_ViewSpot(_20_VIEW_ZOOM14);
 									Flag = true;
-									SoundManager.Instance.PlaySE(5);
+									SoundManager.Instance.PlaySE(SE_KINUZURE);
 									break;
 
 								//仏壇部屋
 								case "move_view_21":
 									Change_ViewSpotInit();
 									ViewReturn = ViewSpot;
-									Change_ViewSpot((int)VIEW.zoom15);
+									Change_ViewSpot(_21_VIEW_ZOOM15);
 									Flag = true;
-									SoundManager.Instance.PlaySE(5);
+									SoundManager.Instance.PlaySE(SE_KINUZURE);
 									break;
 
 								//迷路仕掛け部屋
 								case "move_view_22":
 									Change_ViewSpotInit();
 									ViewReturn2 = ViewSpot;
-									Change_ViewSpot((int)VIEW.zoom16);
+									Change_ViewSpot(_22_VIEW_ZOOM16);
 									Flag = true;
-									SoundManager.Instance.PlaySE(5);
+									SoundManager.Instance.PlaySE(SE_KINUZURE);
 									break;
 
 								//おくの引き戸部屋
 								case "move_view_23":
 									Change_ViewSpotInit();
 									ViewReturn = ViewSpot;
-									Change_ViewSpot((int)VIEW.zoom17);
+									Change_ViewSpot(_23_VIEW_ZOOM17);
 									Flag = true;
-									SoundManager.Instance.PlaySE(5);
+									SoundManager.Instance.PlaySE(SE_KINUZURE);
 									break;
 
 								//脱出部屋
 								case "move_view_24":
 									Change_ViewSpotInit();
 									ViewReturn2 = ViewSpot;
-									Change_ViewSpot((int)VIEW.zoom18);
+									Change_ViewSpot(_24_VIEW_ZOOM18);
 									Flag = true;
-									SoundManager.Instance.PlaySE(5);
+									SoundManager.Instance.PlaySE(SE_KINUZURE);
 									break;
 
 								//屋根裏
@@ -383,13 +383,13 @@ public partial class GameMain : MonoBehaviour
 									{
 										Change_ViewSpotInit();
 										ViewReturn2 = ViewSpot;
-										Change_ViewSpot((int)VIEW.zoom19);
+										Change_ViewSpot(_25_VIEW_ZOOM19);
 										Flag = true;
-										SoundManager.Instance.PlaySE(5);
+										SoundManager.Instance.PlaySE(SE_KINUZURE);
 									}
 									else
 									{
-										SoundManager.Instance.PlaySE(0);
+										SoundManager.Instance.PlaySE(SE_CLICK);
 									}
 									break;
 
@@ -397,45 +397,45 @@ public partial class GameMain : MonoBehaviour
 								case "move_view_26":
 									Change_ViewSpotInit();
 									ViewReturn = ViewSpot;
-									Change_ViewSpot((int)VIEW.zoom20);
+									Change_ViewSpot(_26_VIEW_ZOOM20);
 									Flag = true;
-									SoundManager.Instance.PlaySE(5);
+									SoundManager.Instance.PlaySE(SE_KINUZURE);
 									break;
 
 								//謎の扉
 								case "move_view_27":
 									Change_ViewSpotInit();
 									ViewReturn = ViewSpot;
-									Change_ViewSpot((int)VIEW.zoom21);
+									Change_ViewSpot(_27_VIEW_ZOOM21);
 									Flag = true;
-									SoundManager.Instance.PlaySE(5);
+									SoundManager.Instance.PlaySE(SE_KINUZURE);
 									break;
 
 								//報酬部屋
 								case "move_view_28":
 									Change_ViewSpotInit();
 									ViewReturn2 = ViewSpot;
-									Change_ViewSpot((int)VIEW.zoom22);
+									Change_ViewSpot(_28_VIEW_ZOOM22);
 									Flag = true;
-									SoundManager.Instance.PlaySE(5);
+									SoundManager.Instance.PlaySE(SE_KINUZURE);
 									break;
 
 								//死の階段
 								case "move_view_29":
 									Change_ViewSpotInit();
 									ViewReturn = ViewSpot;
-									Change_ViewSpot((int)VIEW.zoom23);
+									Change_ViewSpot(_29_VIEW_ZOOM23);
 									Flag = true;
-									SoundManager.Instance.PlaySE(5);
+									SoundManager.Instance.PlaySE(SE_KINUZURE);
 									break;
 
 								//外部
 								case "move_view_30":
 									Change_ViewSpotInit();
 									ViewReturn2 = ViewSpot;
-									Change_ViewSpot(30);
+									Change_ViewSpot(_30_VIEW_ZOOM24);
 									Flag = true;
-									SoundManager.Instance.PlaySE(5);
+									SoundManager.Instance.PlaySE(SE_KINUZURE);
 									break;
 
 								//šｰšｰšｰšｰšｰここまでおうち内移動šｰšｰšｰšｰšｰ
@@ -446,91 +446,91 @@ public partial class GameMain : MonoBehaviour
 								case "LBtn_view_0":
 									Change_ViewSpotInit();
 									ViewReturn = ViewSpot;
-									Change_ViewSpot(5);
+									Change_ViewSpot(_05_VIEW_BASE5);
 									Flag = true;
-									SoundManager.Instance.PlaySE(5);
+									SoundManager.Instance.PlaySE(SE_KINUZURE);
 									break;
 								case "RBtn_view_0":
 									Change_ViewSpotInit();
 									ViewReturn = ViewSpot;
-									Change_ViewSpot(1);
+									Change_ViewSpot(_01_VIEW_BASE1);
 									Flag = true;
-									SoundManager.Instance.PlaySE(5);
+									SoundManager.Instance.PlaySE(SE_KINUZURE);
 									break;
 								//トイレのレバー
 								case "LBtn_view_1":
 									Change_ViewSpotInit();
 									ViewReturn = ViewSpot;
-									Change_ViewSpot(0);
+									Change_ViewSpot(_00_VIEW_BASE0);
 									Flag = true;
-									SoundManager.Instance.PlaySE(5);
+									SoundManager.Instance.PlaySE(SE_KINUZURE);
 									break;
 								case "RBtn_view_1":
 									Change_ViewSpotInit();
 									ViewReturn = ViewSpot;
-									Change_ViewSpot(2);
+									Change_ViewSpot(_02_VIEW_BASE2);
 									Flag = true;
-									SoundManager.Instance.PlaySE(5);
+									SoundManager.Instance.PlaySE(SE_KINUZURE);
 									break;
 								//救急箱
 								case "LBtn_view_2":
 									Change_ViewSpotInit();
 									ViewReturn = ViewSpot;
-									Change_ViewSpot(1);
+									Change_ViewSpot(_01_VIEW_BASE1);
 									Flag = true;
-									SoundManager.Instance.PlaySE(5);
+									SoundManager.Instance.PlaySE(SE_KINUZURE);
 									break;
 								case "RBtn_view_2":
 									Change_ViewSpotInit();
 									ViewReturn = ViewSpot;
-									Change_ViewSpot(3);
+									Change_ViewSpot(_03_VIEW_BASE3);
 									Flag = true;
-									SoundManager.Instance.PlaySE(5);
+									SoundManager.Instance.PlaySE(SE_KINUZURE);
 									break;
 								//おトイレ
 								case "LBtn_view_3":
 									Change_ViewSpotInit();
 									ViewReturn = ViewSpot;
-									Change_ViewSpot(2);
+									Change_ViewSpot(_02_VIEW_BASE2);
 									Flag = true;
-									SoundManager.Instance.PlaySE(5);
+									SoundManager.Instance.PlaySE(SE_KINUZURE);
 									break;
 								case "RBtn_view_3":
 									Change_ViewSpotInit();
 									ViewReturn = ViewSpot;
-									Change_ViewSpot(4);
+									Change_ViewSpot(_04_VIEW_BASE4);
 									Flag = true;
-									SoundManager.Instance.PlaySE(5);
+									SoundManager.Instance.PlaySE(SE_KINUZURE);
 									break;
 								//扉
 								case "LBtn_view_4":
 									Change_ViewSpotInit();
 									ViewReturn = ViewSpot;
-									Change_ViewSpot(3);
+									Change_ViewSpot(_03_VIEW_BASE3);
 									Flag = true;
-									SoundManager.Instance.PlaySE(5);
+									SoundManager.Instance.PlaySE(SE_KINUZURE);
 									break;
 								case "RBtn_view_4":
 									Change_ViewSpotInit();
 									ViewReturn = ViewSpot;
-									Change_ViewSpot(5);
+									Change_ViewSpot(_05_VIEW_BASE5);
 									Flag = true;
-									SoundManager.Instance.PlaySE(5);
+									SoundManager.Instance.PlaySE(SE_KINUZURE);
 									break;
 								//ベッド
 								case "LBtn_view_5":
 									Change_ViewSpotInit();
 									ViewReturn = ViewSpot;
-									Change_ViewSpot(4);
+									Change_ViewSpot(_04_VIEW_BASE4);
 									Flag = true;
-									SoundManager.Instance.PlaySE(5);
+									SoundManager.Instance.PlaySE(SE_KINUZURE);
 									break;
 								case "RBtn_view_5":
 									Change_ViewSpotInit();
 									ViewReturn = ViewSpot;
-									Change_ViewSpot(0);
+									Change_ViewSpot(_00_VIEW_BASE0);
 									Flag = true;
-									SoundManager.Instance.PlaySE(5);
+									SoundManager.Instance.PlaySE(SE_KINUZURE);
 									break;
 
 								//šｰšｰšｰešｰ元の画面に戻るボタンšｰešｰšｰ
@@ -800,7 +800,7 @@ public partial class GameMain : MonoBehaviour
 									}
 									else
 									{
-										SoundManager.Instance.PlaySE(0);
+										SoundManager.Instance.PlaySE(SE_CLICK);
 									}
 									break;
 
@@ -823,7 +823,7 @@ public partial class GameMain : MonoBehaviour
 									}
 									else
 									{
-										SoundManager.Instance.PlaySE(0);
+										SoundManager.Instance.PlaySE(SE_CLICK);
 									}
 									break;
 
@@ -837,7 +837,7 @@ public partial class GameMain : MonoBehaviour
 									}
 									else
 									{
-										SoundManager.Instance.PlaySE(0);
+										SoundManager.Instance.PlaySE(SE_CLICK);
 									}
 									break;
 
@@ -859,7 +859,7 @@ public partial class GameMain : MonoBehaviour
 									}
 									else
 									{
-										SoundManager.Instance.PlaySE(0);
+										SoundManager.Instance.PlaySE(SE_CLICK);
 									}
 									break;
 
@@ -873,7 +873,7 @@ public partial class GameMain : MonoBehaviour
 									}
 									else
 									{
-										SoundManager.Instance.PlaySE(0);
+										SoundManager.Instance.PlaySE(SE_CLICK);
 									}
 									break;
 
@@ -887,7 +887,7 @@ public partial class GameMain : MonoBehaviour
 									}
 									else
 									{
-										SoundManager.Instance.PlaySE(0);
+										SoundManager.Instance.PlaySE(SE_CLICK);
 									}
 									break;
 
@@ -899,7 +899,7 @@ public partial class GameMain : MonoBehaviour
 									}
 									else
 									{
-										SoundManager.Instance.PlaySE(0);
+										SoundManager.Instance.PlaySE(SE_CLICK);
 									}
 									break;
 								case "28_zoom22_2_Paste1":
@@ -909,7 +909,7 @@ public partial class GameMain : MonoBehaviour
 									}
 									else
 									{
-										SoundManager.Instance.PlaySE(0);
+										SoundManager.Instance.PlaySE(SE_CLICK);
 									}
 									break;
 								case "28_zoom22_2_Paste2":
@@ -919,7 +919,7 @@ public partial class GameMain : MonoBehaviour
 									}
 									else
 									{
-										SoundManager.Instance.PlaySE(0);
+										SoundManager.Instance.PlaySE(SE_CLICK);
 									}
 									break;
 								case "28_zoom22_2_Paste3":
@@ -929,7 +929,7 @@ public partial class GameMain : MonoBehaviour
 									}
 									else
 									{
-										SoundManager.Instance.PlaySE(0);
+										SoundManager.Instance.PlaySE(SE_CLICK);
 									}
 									break;
 								case "28_zoom22_2_Paste4":
@@ -939,7 +939,7 @@ public partial class GameMain : MonoBehaviour
 									}
 									else
 									{
-										SoundManager.Instance.PlaySE(0);
+										SoundManager.Instance.PlaySE(SE_CLICK);
 									}
 									break;
 								case "28_zoom22_2_Paste5":
@@ -949,7 +949,7 @@ public partial class GameMain : MonoBehaviour
 									}
 									else
 									{
-										SoundManager.Instance.PlaySE(0);
+										SoundManager.Instance.PlaySE(SE_CLICK);
 									}
 									break;
 								case "28_zoom22_2_Paste6":
@@ -959,7 +959,7 @@ public partial class GameMain : MonoBehaviour
 									}
 									else
 									{
-										SoundManager.Instance.PlaySE(0);
+										SoundManager.Instance.PlaySE(SE_CLICK);
 									}
 									break;
 
@@ -968,7 +968,7 @@ public partial class GameMain : MonoBehaviour
 									if (!Prog_Gimmic_PosterInput2_Flag && ItemSelect_Flag == 0 && Prog_Gimmic_PosterGetOrder_Flag >= 1)//最後か？
 									{
 										ItemSelect_Flag = -1;
-										SoundManager.Instance.PlaySE((int)VIEW.zoom7);
+										SoundManager.Instance.PlaySE(13);
 
 										PosterInput2BtnFlag = true;
 
@@ -1010,7 +1010,7 @@ public partial class GameMain : MonoBehaviour
 										}
 										if (Prog_Gimmic_PosterGetOrder_Flag >= 7)
 										{
-											SoundManager.Instance.PlaySE(7);
+											SoundManager.Instance.PlaySE(SE_EVCLEAR);
 
 											Prog_Gimmic_PosterInput2_Flag = true;
 
@@ -1027,7 +1027,7 @@ public partial class GameMain : MonoBehaviour
 									}
 									else
 									{
-										SoundManager.Instance.PlaySE(0);
+										SoundManager.Instance.PlaySE(SE_CLICK);
 									}
 									break;
 
@@ -1072,7 +1072,7 @@ public partial class GameMain : MonoBehaviour
 
 								//クローゼットボタン
 								case "27_zoom21_3":
-									SoundManager.Instance.PlaySE((int)VIEW.zoom6);
+									SoundManager.Instance.PlaySE(12);
 									break;
 
 								//ゲームメイン画面１-2マット/ﾁｪｱｰｽﾍﾟｰｽ部屋
@@ -1094,7 +1094,7 @@ public partial class GameMain : MonoBehaviour
 									}
 									else
 									{
-										SoundManager.Instance.PlaySE(0);
+										SoundManager.Instance.PlaySE(SE_CLICK);
 									}
 									break;
 								case "09_zoom3_3_DrawerOpen":
@@ -1114,7 +1114,7 @@ public partial class GameMain : MonoBehaviour
 									}
 									else
 									{
-										SoundManager.Instance.PlaySE(0);
+										SoundManager.Instance.PlaySE(SE_CLICK);
 									}
 									break;
 
@@ -1142,7 +1142,7 @@ public partial class GameMain : MonoBehaviour
 									}
 									else
 									{
-										SoundManager.Instance.PlaySE(0);
+										SoundManager.Instance.PlaySE(SE_CLICK);
 									}
 									break;
 
@@ -1171,11 +1171,11 @@ public partial class GameMain : MonoBehaviour
 											Obj_26_zoom20_3_DrumstickNot.GetComponent<Renderer>().enabled = false;
 										}
 
-										SoundManager.Instance.PlaySE((int)VIEW.zoom5);
+										SoundManager.Instance.PlaySE(11);
 									}
 									else
 									{
-										SoundManager.Instance.PlaySE(0);
+										SoundManager.Instance.PlaySE(SE_CLICK);
 									}
 									break;
 								//左側扉閉じ
@@ -1191,11 +1191,11 @@ public partial class GameMain : MonoBehaviour
 										Obj_26_zoom20_4.SetActive(true);
 										Obj_26_zoom20_3_DrumstickNot.SetActive(false);
 
-										SoundManager.Instance.PlaySE((int)VIEW.zoom5);
+										SoundManager.Instance.PlaySE(11);
 									}
 									else
 									{
-										SoundManager.Instance.PlaySE(0);
+										SoundManager.Instance.PlaySE(SE_CLICK);
 									}
 									break;
 								//右側扉開き
@@ -1210,11 +1210,11 @@ public partial class GameMain : MonoBehaviour
 
 										Obj_26_zoom20_2.SetActive(false);
 
-										SoundManager.Instance.PlaySE((int)VIEW.zoom5);
+										SoundManager.Instance.PlaySE(11);
 									}
 									else
 									{
-										SoundManager.Instance.PlaySE(0);
+										SoundManager.Instance.PlaySE(SE_CLICK);
 									}
 									break;
 								//右側扉閉じ
@@ -1229,11 +1229,11 @@ public partial class GameMain : MonoBehaviour
 
 										Obj_26_zoom20_2.SetActive(true);
 
-										SoundManager.Instance.PlaySE((int)VIEW.zoom5);
+										SoundManager.Instance.PlaySE(11);
 									}
 									else
 									{
-										SoundManager.Instance.PlaySE(0);
+										SoundManager.Instance.PlaySE(SE_CLICK);
 									}
 									break;
 
@@ -1258,11 +1258,11 @@ public partial class GameMain : MonoBehaviour
 										{
 											Obj_29_zoom23_4_MazePosterNot.GetComponent<Renderer>().enabled = false;
 										}
-										SoundManager.Instance.PlaySE((int)VIEW.zoom5);
+										SoundManager.Instance.PlaySE(11);
 									}
 									else
 									{
-										SoundManager.Instance.PlaySE((int)VIEW.zoom6);
+										SoundManager.Instance.PlaySE(12);
 									}
 									break;
 								case "29_zoom23_3":
@@ -1273,11 +1273,11 @@ public partial class GameMain : MonoBehaviour
 										Obj_29_zoom23_2.GetComponent<BoxCollider2D>().enabled = true;
 										Obj_29_zoom23_3.SetActive(false);
 										Obj_29_zoom23_4_MazePosterNot.SetActive(false);
-										SoundManager.Instance.PlaySE((int)VIEW.zoom5);
+										SoundManager.Instance.PlaySE(11);
 									}
 									else
 									{
-										SoundManager.Instance.PlaySE(0);
+										SoundManager.Instance.PlaySE(SE_CLICK);
 									}
 									break;
 
@@ -1288,7 +1288,7 @@ public partial class GameMain : MonoBehaviour
 								case "25_Number_0":
 									if (!Prog_Gimmic_Poster1_Flag)
 									{
-										SoundManager.Instance.PlaySE(6);
+										SoundManager.Instance.PlaySE(SE_SWITCHON);
 										NumberBoxBtn[0]++;
 										if (NumberBoxBtn[0] >= 10)
 										{
@@ -1304,13 +1304,13 @@ public partial class GameMain : MonoBehaviour
 									}
 									else
 									{
-										SoundManager.Instance.PlaySE(0);
+										SoundManager.Instance.PlaySE(SE_CLICK);
 									}
 									break;
 								case "25_Number_1":
 									if (!Prog_Gimmic_Poster1_Flag)
 									{
-										SoundManager.Instance.PlaySE(6);
+										SoundManager.Instance.PlaySE(SE_SWITCHON);
 										NumberBoxBtn[1]++;
 										if (NumberBoxBtn[1] >= 10)
 										{
@@ -1326,13 +1326,13 @@ public partial class GameMain : MonoBehaviour
 									}
 									else
 									{
-										SoundManager.Instance.PlaySE(0);
+										SoundManager.Instance.PlaySE(SE_CLICK);
 									}
 									break;
 								case "25_Number_2":
 									if (!Prog_Gimmic_Poster1_Flag)
 									{
-										SoundManager.Instance.PlaySE(6);
+										SoundManager.Instance.PlaySE(SE_SWITCHON);
 										NumberBoxBtn[2]++;
 										if (NumberBoxBtn[2] >= 10)
 										{
@@ -1348,13 +1348,13 @@ public partial class GameMain : MonoBehaviour
 									}
 									else
 									{
-										SoundManager.Instance.PlaySE(0);
+										SoundManager.Instance.PlaySE(SE_CLICK);
 									}
 									break;
 								case "25_Number_3":
 									if (!Prog_Gimmic_Poster1_Flag)
 									{
-										SoundManager.Instance.PlaySE(6);
+										SoundManager.Instance.PlaySE(SE_SWITCHON);
 										NumberBoxBtn[3]++;
 										if (NumberBoxBtn[3] >= 10)
 										{
@@ -1371,7 +1371,7 @@ public partial class GameMain : MonoBehaviour
 									}
 									else
 									{
-										SoundManager.Instance.PlaySE(0);
+										SoundManager.Instance.PlaySE(SE_CLICK);
 									}
 									break;
 								//--Number--
@@ -1381,7 +1381,7 @@ public partial class GameMain : MonoBehaviour
 								case "13_zoom7_squ0_Col":
 									if (!Prog_Gimmic_Poster4_Flag)
 									{
-										SoundManager.Instance.PlaySE(6);
+										SoundManager.Instance.PlaySE(SE_SWITCHON);
 										if (SquareBoxBtn[0] != 6)
 										{
 											switch (SquareBoxBtn[0])
@@ -1432,7 +1432,7 @@ public partial class GameMain : MonoBehaviour
 								case "13_zoom7_squ1_Col":
 									if (!Prog_Gimmic_Poster4_Flag)
 									{
-										SoundManager.Instance.PlaySE(6);
+										SoundManager.Instance.PlaySE(SE_SWITCHON);
 										if (SquareBoxBtn[1] != 6)
 										{
 											switch (SquareBoxBtn[1])
@@ -1479,7 +1479,7 @@ public partial class GameMain : MonoBehaviour
 								case "13_zoom7_squ2_Col":
 									if (!Prog_Gimmic_Poster4_Flag)
 									{
-										SoundManager.Instance.PlaySE(6);
+										SoundManager.Instance.PlaySE(SE_SWITCHON);
 										if (SquareBoxBtn[2] != 6)
 										{
 											switch (SquareBoxBtn[2])
@@ -1527,7 +1527,7 @@ public partial class GameMain : MonoBehaviour
 								case "13_zoom7_squ3_Col":
 									if (!Prog_Gimmic_Poster4_Flag)
 									{
-										SoundManager.Instance.PlaySE(6);
+										SoundManager.Instance.PlaySE(SE_SWITCHON);
 										if (SquareBoxBtn[3] != 6)
 										{
 											switch (SquareBoxBtn[3])
@@ -1608,7 +1608,7 @@ public partial class GameMain : MonoBehaviour
 									}
 									else
 									{
-										SoundManager.Instance.PlaySE(0);
+										SoundManager.Instance.PlaySE(SE_CLICK);
 									}
 									break;
 
@@ -1644,7 +1644,7 @@ public partial class GameMain : MonoBehaviour
 									}
 									else
 									{
-										SoundManager.Instance.PlaySE(0);
+										SoundManager.Instance.PlaySE(SE_CLICK);
 									}
 									break;
 
@@ -1680,7 +1680,7 @@ public partial class GameMain : MonoBehaviour
 									}
 									else
 									{
-										SoundManager.Instance.PlaySE(0);
+										SoundManager.Instance.PlaySE(SE_CLICK);
 									}
 									break;
 
@@ -1710,7 +1710,7 @@ public partial class GameMain : MonoBehaviour
 									}
 									else
 									{
-										SoundManager.Instance.PlaySE(0);
+										SoundManager.Instance.PlaySE(SE_CLICK);
 									}
 									break;
 
@@ -1739,7 +1739,7 @@ public partial class GameMain : MonoBehaviour
 									}
 									else
 									{
-										SoundManager.Instance.PlaySE(0);
+										SoundManager.Instance.PlaySE(SE_CLICK);
 									}
 									break;
 
@@ -1768,7 +1768,7 @@ public partial class GameMain : MonoBehaviour
 									}
 									else
 									{
-										SoundManager.Instance.PlaySE(0);
+										SoundManager.Instance.PlaySE(SE_CLICK);
 									}
 									break;
 
@@ -1797,7 +1797,7 @@ public partial class GameMain : MonoBehaviour
 									}
 									else
 									{
-										SoundManager.Instance.PlaySE(0);
+										SoundManager.Instance.PlaySE(SE_CLICK);
 									}
 									break;
 
@@ -1826,7 +1826,7 @@ public partial class GameMain : MonoBehaviour
 									}
 									else
 									{
-										SoundManager.Instance.PlaySE(0);
+										SoundManager.Instance.PlaySE(SE_CLICK);
 									}
 									break;
 
@@ -1855,7 +1855,7 @@ public partial class GameMain : MonoBehaviour
 									}
 									else
 									{
-										SoundManager.Instance.PlaySE(0);
+										SoundManager.Instance.PlaySE(SE_CLICK);
 									}
 									break;
 
@@ -1884,7 +1884,7 @@ public partial class GameMain : MonoBehaviour
 									}
 									else
 									{
-										SoundManager.Instance.PlaySE(0);
+										SoundManager.Instance.PlaySE(SE_CLICK);
 									}
 									break;
 
@@ -1913,7 +1913,7 @@ public partial class GameMain : MonoBehaviour
 									}
 									else
 									{
-										SoundManager.Instance.PlaySE(0);
+										SoundManager.Instance.PlaySE(SE_CLICK);
 									}
 									break;
 
@@ -1942,7 +1942,7 @@ public partial class GameMain : MonoBehaviour
 									}
 									else
 									{
-										SoundManager.Instance.PlaySE(0);
+										SoundManager.Instance.PlaySE(SE_CLICK);
 									}
 									break;
 
@@ -1971,7 +1971,7 @@ public partial class GameMain : MonoBehaviour
 									}
 									else
 									{
-										SoundManager.Instance.PlaySE(0);
+										SoundManager.Instance.PlaySE(SE_CLICK);
 									}
 									break;
 
@@ -1979,7 +1979,7 @@ public partial class GameMain : MonoBehaviour
 								case "17_zoom11_Btn0_Col":
 									if (!Prog_Gimmic_Poster6_Flag)
 									{
-										SoundManager.Instance.PlaySE(6);
+										SoundManager.Instance.PlaySE(SE_SWITCHON);
 										if (IconBoxBtn[0] != 5)
 										{
 											switch (IconBoxBtn[0])
@@ -2024,7 +2024,7 @@ public partial class GameMain : MonoBehaviour
 								case "17_zoom11_Btn1_Col":
 									if (!Prog_Gimmic_Poster6_Flag)
 									{
-										SoundManager.Instance.PlaySE(6);
+										SoundManager.Instance.PlaySE(SE_SWITCHON);
 										if (IconBoxBtn[1] != 5)
 										{
 											switch (IconBoxBtn[1])
@@ -2068,7 +2068,7 @@ public partial class GameMain : MonoBehaviour
 								case "17_zoom11_Btn2_Col":
 									if (!Prog_Gimmic_Poster6_Flag)
 									{
-										SoundManager.Instance.PlaySE(6);
+										SoundManager.Instance.PlaySE(SE_SWITCHON);
 										if (IconBoxBtn[2] != 5)
 										{
 											switch (IconBoxBtn[2])
@@ -2112,7 +2112,7 @@ public partial class GameMain : MonoBehaviour
 								case "17_zoom11_Btn3_Col":
 									if (!Prog_Gimmic_Poster6_Flag)
 									{
-										SoundManager.Instance.PlaySE(6);
+										SoundManager.Instance.PlaySE(SE_SWITCHON);
 										if (IconBoxBtn[3] != 5)
 										{
 											switch (IconBoxBtn[3])
@@ -2158,7 +2158,7 @@ public partial class GameMain : MonoBehaviour
 								case "14_ArrowL_Col":
 									if (!Prog_Gimmic_Poster7_Flag)
 									{
-										SoundManager.Instance.PlaySE(6);
+										SoundManager.Instance.PlaySE(SE_SWITCHON);
 										for (int i = 0; i < 4; i++)
 										{
 											if (i == 3 && ArrowBoxBtn[i] != 0)
@@ -2184,14 +2184,14 @@ public partial class GameMain : MonoBehaviour
 									}
 									else
 									{
-										SoundManager.Instance.PlaySE(0);
+										SoundManager.Instance.PlaySE(SE_CLICK);
 									}
 									break;
 
 								case "14_ArrowR_Col":
 									if (!Prog_Gimmic_Poster7_Flag)
 									{
-										SoundManager.Instance.PlaySE(6);
+										SoundManager.Instance.PlaySE(SE_SWITCHON);
 										for (int i = 0; i < 4; i++)
 										{
 											if (i == 3 && ArrowBoxBtn[i] != 0)
@@ -2217,14 +2217,14 @@ public partial class GameMain : MonoBehaviour
 									}
 									else
 									{
-										SoundManager.Instance.PlaySE(0);
+										SoundManager.Instance.PlaySE(SE_CLICK);
 									}
 									break;
 
 								case "14_ArrowT_Col":
 									if (!Prog_Gimmic_Poster7_Flag)
 									{
-										SoundManager.Instance.PlaySE(6);
+										SoundManager.Instance.PlaySE(SE_SWITCHON);
 										for (int i = 0; i < 4; i++)
 										{
 											if (i == 3 && ArrowBoxBtn[i] != 0)
@@ -2250,14 +2250,14 @@ public partial class GameMain : MonoBehaviour
 									}
 									else
 									{
-										SoundManager.Instance.PlaySE(0);
+										SoundManager.Instance.PlaySE(SE_CLICK);
 									}
 									break;
 
 								case "14_ArrowB_Col":
 									if (!Prog_Gimmic_Poster7_Flag)
 									{
-										SoundManager.Instance.PlaySE(6);
+										SoundManager.Instance.PlaySE(SE_SWITCHON);
 										for (int i = 0; i < 4; i++)
 										{
 											if (i == 3 && ArrowBoxBtn[i] != 0)
@@ -2283,7 +2283,7 @@ public partial class GameMain : MonoBehaviour
 									}
 									else
 									{
-										SoundManager.Instance.PlaySE(0);
+										SoundManager.Instance.PlaySE(SE_CLICK);
 									}
 									break;
 
@@ -2297,7 +2297,7 @@ public partial class GameMain : MonoBehaviour
 									}
 									else
 									{
-										SoundManager.Instance.PlaySE(0);
+										SoundManager.Instance.PlaySE(SE_CLICK);
 									}
 									break;
 
@@ -2326,7 +2326,7 @@ public partial class GameMain : MonoBehaviour
 									}
 									else
 									{
-										SoundManager.Instance.PlaySE(0);
+										SoundManager.Instance.PlaySE(SE_CLICK);
 									}
 									break;
 
@@ -2355,7 +2355,7 @@ public partial class GameMain : MonoBehaviour
 									}
 									else
 									{
-										SoundManager.Instance.PlaySE(0);
+										SoundManager.Instance.PlaySE(SE_CLICK);
 									}
 									break;
 
@@ -2384,7 +2384,7 @@ public partial class GameMain : MonoBehaviour
 									}
 									else
 									{
-										SoundManager.Instance.PlaySE(0);
+										SoundManager.Instance.PlaySE(SE_CLICK);
 									}
 									break;
 
@@ -2414,14 +2414,14 @@ public partial class GameMain : MonoBehaviour
 									}
 									else
 									{
-										SoundManager.Instance.PlaySE(0);
+										SoundManager.Instance.PlaySE(SE_CLICK);
 									}
 									break;
 
 								//==============================マウスクリックしたけど……って時の処理Default==============================
 
 								default:
-									SoundManager.Instance.PlaySE(0);
+									SoundManager.Instance.PlaySE(SE_CLICK);
 									break;
 
 							}
@@ -2430,7 +2430,7 @@ public partial class GameMain : MonoBehaviour
 						{
 							if (!DescriptionFlag)
 							{
-								SoundManager.Instance.PlaySE(0);//すかった音
+								SoundManager.Instance.PlaySE(SE_CLICK);//すかった音
 							}
 						}
 					}
@@ -2462,13 +2462,13 @@ public partial class GameMain : MonoBehaviour
 								for (int i = 0; i < colliderArr.Length; i++)
 								{
 									//指定以外の全ボタンを回して置いたフロア（ｲﾝﾎﾞｽﾊﾟｻ開封後）
-									for (int j = 0; j < 5; j++)
+									for (int j = 0; j < ITEM_MAX; j++)
 									{
 										//指定のﾊﾟｻを触ると次の処理
 										if (j == ItemSelectBig_Flag && colliderArr[i].name == "itemget" + j.ToString())
 										{
 											NotItemSelectFlagOn = true;
-											SoundManager.Instance.PlaySE(0);
+											SoundManager.Instance.PlaySE(SE_CLICK);
 											Debug.Log("なにもない:" + colliderArr[i].name + "\u3000だびでああ:" + j.ToString());
 											break;
 										}
@@ -2487,7 +2487,7 @@ public partial class GameMain : MonoBehaviour
 							{
 								for (int i = 0; i < colliderArr.Length; i++)
 								{
-									for (int j = 0; j < 5; j++)
+									for (int j = 0; j < ITEM_MAX; j++)
 									{
 										//指定のﾊﾟｻを触ると次の処理
 										if (colliderArr[i].name == "itemget" + j.ToString())

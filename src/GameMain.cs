@@ -39,8 +39,6 @@ public partial class GameMain : MonoBehaviour
 	const int _28_VIEW_ZOOM22 = 28;
 	const int _29_VIEW_ZOOM23 = 29;
 	const int _30_VIEW_ZOOM24 = 30;
-	//視点(_NN_VIEW_と同じ番号).
-	enum VIEW { base0, base1, base2, base3, base4, base5, zoom0, zoom1, zoom2, zoom3, zoom4, zoom5, zoom6, zoom7, zoom8, zoom9, zoom10, zoom11, zoom12, zoom13, zoom14, zoom15, zoom16, zoom17, zoom18, zoom19, zoom20, zoom21, zoom22, zoom23, zoom24 }
 	//鐘の種類.
 	enum BELL { none, small, medium, large }
 	//矢印の向き.

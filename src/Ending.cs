@@ -34,8 +34,8 @@ public class Ending : MonoBehaviour {
 		//AdMobの初期化
 		if(GameObject.Find("AdMobManager(Clone)") == null){
 			Vector3 pos = new Vector3(0f, 0f, 0f);
-			GameObject perfab = (GameObject)Resources.Load("Prefabs/AdMobManager");
-			Instantiate(perfab, pos, Quaternion.identity);		
+			GameObject prefab = (GameObject)Resources.Load("Prefabs/AdMobManager");
+			Instantiate(prefab, pos, Quaternion.identity);		
 		}
 	}
 
@@ -54,9 +54,9 @@ public class Ending : MonoBehaviour {
 				UIObj.GetComponent<StartOptions>().EndingFlag1 = false;
 				string SL = Application.systemLanguage.ToString();
 				if(SL == "Japanese") {
-                    GameObject.Find("ending_us").GetComponent<Transform>().gameObject.SetActive(false);
+                    GameObject.Find("ending_us").SetActive(false);
                 } else {
-                    GameObject.Find("ending_jp").GetComponent<Transform>().gameObject.SetActive(false);
+                    GameObject.Find("ending_jp").SetActive(false);
                 }
                 GameObject.Find("ending2_jp").GetComponent<Renderer>().enabled = false;
 				GameObject.Find("ending2_us").GetComponent<Renderer>().enabled = false;
@@ -67,9 +67,9 @@ public class Ending : MonoBehaviour {
 				UIObj.GetComponent<StartOptions>().EndingFlag2 = false;
 				string SL = Application.systemLanguage.ToString();
 				if(SL == "Japanese") {
-					GameObject.Find("ending2_us").GetComponent<Transform>().gameObject.SetActive(false);
+					GameObject.Find("ending2_us").SetActive(false);
 				}else {
-					GameObject.Find("ending2_jp").GetComponent<Transform>().gameObject.SetActive(false);
+					GameObject.Find("ending2_jp").SetActive(false);
 				}
 				GameObject.Find("ending_jp").GetComponent<Renderer>().enabled = false;
 				GameObject.Find("ending_us").GetComponent<Renderer>().enabled = false;
@@ -195,7 +195,7 @@ public class Ending : MonoBehaviour {
 						if(obj.name == "DescriptionEnd") {
 							res_b = true;
 							DescriptionFlag = false;
-							DescriptionObj.GetComponent<Transform>().gameObject.SetActive(false);
+							DescriptionObj.SetActive(false);
 							//効果音
 							SoundManager.Instance.PlaySE(SE_CLICK); 
 						}
@@ -310,7 +310,7 @@ public class Ending : MonoBehaviour {
         //遊び方
         if (DescriptionFlag == true) {
             DescriptionFlag = false;
-            DescriptionObj.GetComponent<Transform>().gameObject.SetActive(false);
+            DescriptionObj.SetActive(false);
             //効果音
             SoundManager.Instance.PlaySE(SE_CLICK); 
             //遊び方表示中は移動制限

@@ -98,7 +98,7 @@ public partial class GameMain : MonoBehaviour
                 {
 ////-------------------------------------------------------------
 //ポスター貼るテスト用変数
-int fs0 = 0;//机ポスター置く場所に置く値
+int PosterNumber = 0;//机ポスター置く場所に置く値
 if (    Prog_Item_Poster_Flag[6] 
    &&   PosterInput1Btn[0] != 7
    &&   PosterInput1Btn[1] != 7
@@ -108,7 +108,7 @@ if (    Prog_Item_Poster_Flag[6]
    &&   PosterInput1Btn[5] != 7
    &&   PosterInput1Btn[6] != 7)   
 {
-    fs0 = 7;
+    PosterNumber = 7;
 }
 if (    Prog_Item_Poster_Flag[5] 
    &&   PosterInput1Btn[0] != 6
@@ -119,7 +119,7 @@ if (    Prog_Item_Poster_Flag[5]
    &&   PosterInput1Btn[5] != 6
    &&   PosterInput1Btn[6] != 6)   
 {
-    fs0 = 6;
+    PosterNumber = 6;
 }
 if (    Prog_Item_Poster_Flag[4] 
    &&   PosterInput1Btn[0] != 5
@@ -130,7 +130,7 @@ if (    Prog_Item_Poster_Flag[4]
    &&   PosterInput1Btn[5] != 5
    &&   PosterInput1Btn[6] != 5)   
 {
-    fs0 = 5;
+    PosterNumber = 5;
 }
 if (    Prog_Item_Poster_Flag[3] 
    &&   PosterInput1Btn[0] != 4
@@ -141,7 +141,7 @@ if (    Prog_Item_Poster_Flag[3]
    &&   PosterInput1Btn[5] != 4
    &&   PosterInput1Btn[6] != 4)   
 {
-    fs0 = 4;
+    PosterNumber = 4;
 }
 if (    Prog_Item_Poster_Flag[2] 
    &&   PosterInput1Btn[0] != 3
@@ -152,7 +152,7 @@ if (    Prog_Item_Poster_Flag[2]
    &&   PosterInput1Btn[5] != 3
    &&   PosterInput1Btn[6] != 3)   
 {
-    fs0 = 3;
+    PosterNumber = 3;
 }
 if (    Prog_Item_Poster_Flag[1] 
    &&   PosterInput1Btn[0] != 2
@@ -163,7 +163,7 @@ if (    Prog_Item_Poster_Flag[1]
    &&   PosterInput1Btn[5] != 2
    &&   PosterInput1Btn[6] != 2)   
 {
-    fs0 = 2;
+    PosterNumber = 2;
 }
 if (    Prog_Item_Poster_Flag[0] 
    &&   PosterInput1Btn[0] != 1
@@ -174,43 +174,43 @@ if (    Prog_Item_Poster_Flag[0]
    &&   PosterInput1Btn[5] != 1
    &&   PosterInput1Btn[6] != 1)   
 {
-    fs0 = 1;
+    PosterNumber = 1;
 }
-PosterInput1Btn[PlaceFlag] = fs0;
+PosterInput1Btn[PlaceFlag] = PosterNumber;
 
 switch (PlaceFlag)
 {
     case 0:
         Obj_28_zoom22_2_Paste0.GetComponent<Renderer>().enabled = true;
-        Obj_28_Number_0.GetComponent<Roll_Number>().SetNumber(fs0);
+        Obj_28_Number_0.GetComponent<Roll_Number>().SetNumber(PosterNumber);
         break;
     case 1:
         Obj_28_zoom22_2_Paste1.GetComponent<Renderer>().enabled = true;
-        Obj_28_Number_1.GetComponent<Roll_Number>().SetNumber(fs0);
+        Obj_28_Number_1.GetComponent<Roll_Number>().SetNumber(PosterNumber);
         break;
     case 2:
         Obj_28_zoom22_2_Paste2.GetComponent<Renderer>().enabled = true;
-        Obj_28_Number_2.GetComponent<Roll_Number>().SetNumber(fs0);
+        Obj_28_Number_2.GetComponent<Roll_Number>().SetNumber(PosterNumber);
         break;
     case 3:
         Obj_28_zoom22_2_Paste3.GetComponent<Renderer>().enabled = true;
-        Obj_28_Number_3.GetComponent<Roll_Number>().SetNumber(fs0);
+        Obj_28_Number_3.GetComponent<Roll_Number>().SetNumber(PosterNumber);
         break;
     case 4:
         Obj_28_zoom22_2_Paste4.GetComponent<Renderer>().enabled = true;
-        Obj_28_Number_4.GetComponent<Roll_Number>().SetNumber(fs0);
+        Obj_28_Number_4.GetComponent<Roll_Number>().SetNumber(PosterNumber);
         break;
     case 5:
         Obj_28_zoom22_2_Paste5.GetComponent<Renderer>().enabled = true;
-        Obj_28_Number_5.GetComponent<Roll_Number>().SetNumber(fs0);
+        Obj_28_Number_5.GetComponent<Roll_Number>().SetNumber(PosterNumber);
         break;
     case 6:
         Obj_28_zoom22_2_Paste6.GetComponent<Renderer>().enabled = true;
-        Obj_28_Number_6.GetComponent<Roll_Number>().SetNumber(fs0);
+        Obj_28_Number_6.GetComponent<Roll_Number>().SetNumber(PosterNumber);
         break;
 }
 
-switch (fs0)
+switch (PosterNumber)
 {
     case 1:
         Obj_PosterNot0.GetComponent<Renderer>().enabled = true;
@@ -610,15 +610,15 @@ switch (fs0)
     }
 
     //視点変更用
-    void Change_ViewSpot(int odd_ViewSpot)
+    void Change_ViewSpot(int newViewSpot)
     {
         for (int i = 0; i <= VIEW_MAX; i++)
         {
             Views[i].SetActive(false);
         }
-        Views[odd_ViewSpot].SetActive(true);
+        Views[newViewSpot].SetActive(true);
 
-        ViewSpot = odd_ViewSpot;
+        ViewSpot = newViewSpot;
 
         Debug.Log("現在の視点:" + ViewSpot);
     }
@@ -684,7 +684,7 @@ switch (fs0)
     void ViewSwitching_Touch(string S)
     {
 
-        if (S.ToString() == "Bottom")
+        if (S == "Bottom")
         {
             Debug.Log("aaa");
             ViewSpot = _00_VIEW_BASE0;

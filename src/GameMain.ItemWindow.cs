@@ -62,7 +62,7 @@ public partial class GameMain : MonoBehaviour
         ItemSelectBigSENot_Flag = false;
 
         ItemSelectBig_Flag = -1;
-        GameObject.Find("ItemWindow").GetComponent<CanvasRenderer>().SetAlpha(00);
+        GameObject.Find("ItemWindow").GetComponent<CanvasRenderer>().SetAlpha(0);
 
         ItemGets[IG_Flag].GetComponent<Transform>().position = Odd_ItemGets_Pos;
         ItemGets[IG_Flag].GetComponent<Transform>().localScale = Odd_ItemGets_Scale;

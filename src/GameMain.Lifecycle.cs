@@ -25,10 +25,10 @@ public partial class GameMain : MonoBehaviour {
 			Debug.Log ("バックグランドから復帰したよ");
 
 			//追加型広告出力
-			int RAND_X1 = Random.Range (0,3);	//ランダム出力で広告出力率を50％以下に引き下げる
-			Debug.Log("Rand:"+RAND_X1);
+			int rand = Random.Range (0,3);	//ランダム出力で広告出力率を50％以下に引き下げる
+			Debug.Log("Rand:"+rand);
 
-			if(RAND_X1==1){	//ランダムで1が出た時
+			if(rand==1){	//ランダムで1が出た時
 				if (Time.realtimeSinceStartup >= AdWaitTime) {	//広告ロード待機時間を過ぎている時
 					if (Application.platform == RuntimePlatform.Android) {//アンドロイドなら
 						GameObject.Find ("AdMobManager(Clone)").GetComponent<AdMobManager> ().displayInterstitial ();//広告表示！

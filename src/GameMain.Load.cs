@@ -6,10 +6,8 @@ public partial class GameMain : MonoBehaviour
 {
     private void DateLoad()
     {
-        bool volumeSaved = false;
-
         //BGMのボリュームをロード
-        volumeSaved = System.Convert.ToBoolean(PlayerPrefs.GetInt("VolumeSave_Flag"));
+        bool volumeSaved = System.Convert.ToBoolean(PlayerPrefs.GetInt("VolumeSave_Flag"));
         if (volumeSaved == true)
         {
 

@@ -1,4 +1,3 @@
-using System.Diagnostics;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
@@ -9,7 +8,7 @@ public partial class GameMain : MonoBehaviour {
         AdWaitTime = GameObject.Find ("UI").GetComponent<StartOptions> ().AdWaitTime_Base;
         ClickEffect = GameObject.Find ("ClickEffect");
         ReturnBtnEffect = GameObject.Find ("ReturnBtnEffect");
-        GameObject.Find ("ADFrame").GetComponent<Transform> ().gameObject.SetActive (false);
+        GameObject.Find ("ADFrame").SetActive (false);
         Obj_00_base0_2_ArrowBoxOpen = GameObject.Find ("00_base0_2_ArrowBoxOpen");
         Obj_00_base0_2_ArrowBoxOpen.GetComponent<Renderer> ().enabled = false;
         Obj_00_base0_2_BuddhistAltarOpen = GameObject.Find ("00_base0_2_BuddhistAltarOpen");
@@ -269,27 +268,27 @@ public partial class GameMain : MonoBehaviour {
         Col_14_zoom8_Bell_Big = GameObject.Find ("14_zoom8_Bell_Big");
 
         string systemLanguage = Application.systemLanguage.ToString ();
-        UnityEngine.Debug.Log ("言語:" + systemLanguage);
+        Debug.Log ("言語:" + systemLanguage);
         UIObj = GameObject.Find ("UI");
         UIObj.GetComponent<StartOptions> ().OnDisStopFlag = false;
         UIObj.GetComponent<StartOptions> ().EndingFlag1 = false;
         UIObj.GetComponent<StartOptions> ().EndingFlag2 = false;
 
         for (int i = 0; i < ITEM_MAX; i++) {
-            UnityEngine.GameObject.Find ("itemget" + i.ToString ()).GetComponent<Item_Number> ().SetItem (1);
+            GameObject.Find ("itemget" + i.ToString ()).GetComponent<Item_Number> ().SetItem (1);
         } //for i
     
         for (int i = 0; i < ITEM_MAX; i++) {
             ItemGet_Flag [i] = 0;
             ItemGets [i] = GameObject.Find ("itemget" + i.ToString ());
             ItemGets [i].GetComponent<Renderer> ().enabled = false;
-            UnityEngine.Debug.Log ("itemget" + i.ToString ());
+            Debug.Log ("itemget" + i.ToString ());
         } //for i
     
         for (int i = 0; i <= VIEW_MAX; i++) {
             Views [i] = GameObject.Find ("view_" + i.ToString ());
             Views [i].SetActive (false);
-            UnityEngine.Debug.Log ("view_" + i.ToString ());
+            Debug.Log ("view_" + i.ToString ());
         } //for i
 
         if (UIObj.GetComponent<StartOptions> ().LoadGameFlag) {
@@ -308,10 +307,10 @@ public partial class GameMain : MonoBehaviour {
 
         if (systemLanguage == "Japanese") {
             DescriptionObj = GameObject.Find ("Description"); //会話用窓
-            GameObject.Find ("Opening_us").GetComponent<Transform> ().gameObject.SetActive (false);
+            GameObject.Find ("Opening_us").SetActive (false);
         } else {
             DescriptionObj = GameObject.Find ("Description_en"); //会話用窓
-            GameObject.Find ("Opening_jp").GetComponent<Transform> ().gameObject.SetActive (false);
+            GameObject.Find ("Opening_jp").SetActive (false);
         } //else
         //-----| 言語ごとの設定 |-----//
 

@@ -1,5 +1,7 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using UnityEngine.Analytics;
+using System.Collections.Generic;
 
 public partial class GameMain : MonoBehaviour
 {
@@ -24,9 +26,7 @@ public partial class GameMain : MonoBehaviour
 				OnTouchStart_y = Input.mousePosition.y;
 
 				Flag = false;
-				string tx = "OnTouchEnd X={0} Y={1}";
-				var comments = string.Format(tx, Input.mousePosition.x, Input.mousePosition.y);
-				Debug.Log(comments);
+				Debug.Log(string.Format("OnTouchEnd X={0} Y={1}", Input.mousePosition.x, Input.mousePosition.y));
 
 				if ((OnTouchStart_x <= Input.mousePosition.x + OnTouchrange_play) && (OnTouchStart_x >= Input.mousePosition.x - OnTouchrange_play) &&
 					(OnTouchStart_y <= Input.mousePosition.y + OnTouchrange_play) && (OnTouchStart_y >= Input.mousePosition.y - OnTouchrange_play) && !FlickFlag)
@@ -79,7 +79,7 @@ public partial class GameMain : MonoBehaviour
 									OPObj.SetActive(false);
 									SoundManager.Instance.PlaySE(SE_CLICK);
 									Flag = true;
-									Views[0].GetComponent<Transform>().gameObject.SetActive(true);
+									Views[0].SetActive(true);
 									OPEnd_Flag = true;
 									NotInputAd_Flag = true;
 									break;
@@ -95,11 +95,9 @@ public partial class GameMain : MonoBehaviour
 								case "icon_options":
 									AnalyticsManager.Instance.AnGameMain_Options++;
 									// ゲームメイン自画面ｵﾌﾟｼｮﾝアイコンをクリックした回数
-									string AnGameMain_Options_eventName = "GameMain";
-									var AnGameMain_Options_properties = new System.Collections.Generic.Dictionary<string, object> {
+									Analytics.CustomEvent("GameMain", new Dictionary<string, object> {
 										{ "AnGameMain_Options",AnalyticsManager.Instance.AnGameMain_Options },
-									};
-									UnityEngine.Analytics.Analytics.CustomEvent(AnGameMain_Options_eventName, AnGameMain_Options_properties);
+									});
 
 									Flag = true;
 									UIObj.GetComponent<StartOptions>().UIPauseFlag = true;
@@ -1041,11 +1039,9 @@ public partial class GameMain : MonoBehaviour
 
 										AnalyticsManager.Instance.AnGameMain_MovieAD++;
 										// ゲームメイン自画面動画広告(真ん中ジャパンの部分)ｱｲｺﾝをクリックした回数
-										string AnGameMain_MovieAD_eventName = "GameMain";
-										var AnGameMain_MovieAD_properties = new System.Collections.Generic.Dictionary<string, object> {
+										Analytics.CustomEvent("GameMain", new Dictionary<string, object> {
 											{ "AnGameMain_MovieAD",AnalyticsManager.Instance.AnGameMain_MovieAD },
-										};
-										UnityEngine.Analytics.Analytics.CustomEvent(AnGameMain_MovieAD_eventName, AnGameMain_MovieAD_properties);
+										});
 
 									}
 									else if (Application.platform == RuntimePlatform.IPhonePlayer)
@@ -1054,11 +1050,9 @@ public partial class GameMain : MonoBehaviour
 
 										AnalyticsManager.Instance.AnGameMain_MovieAD++;
 										// ゲームメイン自画面動画広告(真ん中ジャパンの部分)ｱｲｺﾝをクリックした回数
-										string AnGameMain_MovieAD_eventName = "GameMain";
-										var AnGameMain_MovieAD_properties = new System.Collections.Generic.Dictionary<string, object> {
+										Analytics.CustomEvent("GameMain", new Dictionary<string, object> {
 											{ "AnGameMain_MovieAD",AnalyticsManager.Instance.AnGameMain_MovieAD },
-										};
-										UnityEngine.Analytics.Analytics.CustomEvent(AnGameMain_MovieAD_eventName, AnGameMain_MovieAD_properties);
+										});
 
 									}
 									else

@@ -113,17 +113,14 @@ public class Pause : MonoBehaviour
 			// The counter is incremented before sending, so the event carries the running total,
 			// for example 4 after the fourth save.
 			SingletonMonoBehaviour<AnalyticsManager>.Instance.AnOptions_SaveAd++;
-			string eventName3 = "Options";
-			Dictionary<string, object> parameters3 = new Dictionary<string, object>()
+			Analytics.CustomEvent("Options", new Dictionary<string, object>()
 			{
 				{"AnOptions_SaveAd", SingletonMonoBehaviour<AnalyticsManager>.Instance.AnOptions_SaveAd}
-			};
-			Analytics.CustomEvent(eventName3, parameters3);
+			});
 
 		
-			int rand;
 			// Range with int arguments excludes the maximum, so rand is 0 or 1 with equal odds.
-			rand = UnityEngine.Random.Range(0,2);
+			int rand = UnityEngine.Random.Range(0,2);
 			Debug.Log("Rand:"+rand);
 			
 			
@@ -139,12 +136,10 @@ public class Pause : MonoBehaviour
 			if(rand == 1){
 
 			SingletonMonoBehaviour<AnalyticsManager>.Instance.AnOptions_SaveAdAdMob++;
-			string eventName2 = "Options";
-			Dictionary<string, object> parameters2 = new Dictionary<string, object>()
+			Analytics.CustomEvent("Options", new Dictionary<string, object>()
 			{
 				{"AnOptions_SaveAdAdMob", SingletonMonoBehaviour<AnalyticsManager>.Instance.AnOptions_SaveAdAdMob}
-			};
-			Analytics.CustomEvent(eventName2, parameters2);
+			});
 
 
 			// Both mobile platforms look up the spawned "AdMobManager(Clone)" object, and other
@@ -192,36 +187,30 @@ public class Pause : MonoBehaviour
 		{
 			Debug.Log("UnityAds完了");
 			SingletonMonoBehaviour<AnalyticsManager>.Instance.AnOptions_UnityAds_OnFinished++;
-			string eventName2 = "Options";
-			Dictionary<string, object> parameters2 = new Dictionary<string, object>()
+			Analytics.CustomEvent("Options", new Dictionary<string, object>()
 			{
 				{"AnOptions_UnityAds_OnFinished", SingletonMonoBehaviour<AnalyticsManager>.Instance.AnOptions_UnityAds_OnFinished}
-			};
-			Analytics.CustomEvent(eventName2, parameters2);
+			});
 		}
 
 		private void OnFailed()
 		{
 			Debug.Log("UnityAds失敗");
 			SingletonMonoBehaviour<AnalyticsManager>.Instance.AnOptions_UnityAds_OnFailed++;
-			string eventName2 = "Options";
-			Dictionary<string, object> parameters2 = new Dictionary<string, object>()
+			Analytics.CustomEvent("Options", new Dictionary<string, object>()
 			{
 				{"AnOptions_UnityAds_OnFailed", SingletonMonoBehaviour<AnalyticsManager>.Instance.AnOptions_UnityAds_OnFailed}
-			};
-			Analytics.CustomEvent(eventName2, parameters2);
+			});
 		}
 
 		private void OnSkipped()
 		{
 			Debug.Log("UnityAdsキャンセル");
 			SingletonMonoBehaviour<AnalyticsManager>.Instance.AnOptions_UnityAds_OnSkipped++;
-			string eventName2 = "Options";
-			Dictionary<string, object> parameters2 = new Dictionary<string, object>()
+			Analytics.CustomEvent("Options", new Dictionary<string, object>()
 			{
 				{"AnOptions_UnityAds_OnSkipped", SingletonMonoBehaviour<AnalyticsManager>.Instance.AnOptions_UnityAds_OnSkipped}
-			};
-			Analytics.CustomEvent(eventName2, parameters2);
+			});
 		}
 		
 		/// <summary>
@@ -241,46 +230,38 @@ public class Pause : MonoBehaviour
 			// InitAd is counted before PlayAdMovie and AnOptions_UnityAds after it, so both rise
 			// whether or not CanPlay lets a video start.
 			SingletonMonoBehaviour<AnalyticsManager>.Instance.AnOptions_UnityAds_InitAd++;
-			string eventName = "Options";
-			Dictionary<string, object> parameters = new Dictionary<string, object>()
+			Analytics.CustomEvent("Options", new Dictionary<string, object>()
 			{
 				{"AnOptions_UnityAds_InitAd", SingletonMonoBehaviour<AnalyticsManager>.Instance.AnOptions_UnityAds_InitAd}
-			};
-			Analytics.CustomEvent(eventName, parameters);
+			});
 
 			PlayAdMovie();
             Debug.Log("UnityAds実行タイミング");
 
 			SingletonMonoBehaviour<AnalyticsManager>.Instance.AnOptions_UnityAds++;
-			string eventName2 = "Options";
-			Dictionary<string, object> parameters2 = new Dictionary<string, object>()
+			Analytics.CustomEvent("Options", new Dictionary<string, object>()
 			{
 				{"AnOptions_UnityAds", SingletonMonoBehaviour<AnalyticsManager>.Instance.AnOptions_UnityAds}
-			};
-			Analytics.CustomEvent(eventName2, parameters2);
+			});
 
 		}else if(Application.platform == RuntimePlatform.Android){
 			//オブジェクト検索
 			GameObject.Find("AdMobManager(Clone)").GetComponent<AdMobManager>().displayInterstitial();
 			//インツースティシャル広告実行時
 			SingletonMonoBehaviour<AnalyticsManager>.Instance.AnOptions_UnityAds_InitAd++;
-			string eventName = "Options";
-			Dictionary<string, object> parameters = new Dictionary<string, object>()
+			Analytics.CustomEvent("Options", new Dictionary<string, object>()
 			{
 				{"AnOptions_UnityAds_InitAd", SingletonMonoBehaviour<AnalyticsManager>.Instance.AnOptions_UnityAds_InitAd}
-			};
-			Analytics.CustomEvent(eventName, parameters);
+			});
 		}else if(Application.platform == RuntimePlatform.IPhonePlayer){
 			//オブジェクト検索
 			GameObject.Find("AdMobManager(Clone)").GetComponent<AdMobManager>().displayInterstitial();
 			//インツースティシャル広告実行時
 			SingletonMonoBehaviour<AnalyticsManager>.Instance.AnOptions_UnityAds_InitAd++;
-			string eventName = "Options";
-			Dictionary<string, object> parameters = new Dictionary<string, object>()
+			Analytics.CustomEvent("Options", new Dictionary<string, object>()
 			{
 				{"AnOptions_UnityAds_InitAd", SingletonMonoBehaviour<AnalyticsManager>.Instance.AnOptions_UnityAds_InitAd}
-			};
-			Analytics.CustomEvent(eventName, parameters);
+			});
 		}else{
 			Debug.Log("インタースティシャル広告実行タイミング");
 		}
@@ -301,12 +282,10 @@ public class Pause : MonoBehaviour
 			SoundManager.Instance.PlaySE(0);
 			
 			SingletonMonoBehaviour<AnalyticsManager>.Instance.AnOptions_Advertisement1++;
-			string eventName4 = "Options";
-			Dictionary<string, object> parameters4 = new Dictionary<string, object>()
+			Analytics.CustomEvent("Options", new Dictionary<string, object>()
 			{
 				{"AnOptions_Advertisement1", SingletonMonoBehaviour<AnalyticsManager>.Instance.AnOptions_Advertisement1}
-			};
-			Analytics.CustomEvent(eventName4, parameters4);
+			});
 
 			if(Application.platform == RuntimePlatform.Android){
 			if(UIObj != null){

@@ -16,12 +16,10 @@ public class ReturnTitle : MonoBehaviour {
 			GameObject.Find("AdMobManager(Clone)").GetComponent<AdMobManager>().displayInterstitial();
 
 			SingletonMonoBehaviour<AnalyticsManager>.Instance.AnTitle_BackAd++;
-			string eventName2 = "Title";
-			Dictionary<string, object> parameters2 = new Dictionary<string, object>()
+			Analytics.CustomEvent("Title", new Dictionary<string, object>()
 			{
 				{"AnTitle_BackAd", SingletonMonoBehaviour<AnalyticsManager>.Instance.AnTitle_BackAd}
-			};
-			Analytics.CustomEvent(eventName2, parameters2);
+			});
 			}else if(Application.platform == RuntimePlatform.IPhonePlayer){
 			//オブジェクト検索
 			GameObject.Find("AdMobManager(Clone)").GetComponent<AdMobManager>().displayInterstitial();
@@ -29,12 +27,10 @@ public class ReturnTitle : MonoBehaviour {
 
 
 			SingletonMonoBehaviour<AnalyticsManager>.Instance.AnTitle_BackAd++;
-			string eventName2 = "Title";
-			Dictionary<string, object> parameters2 = new Dictionary<string, object>()
+			Analytics.CustomEvent("Title", new Dictionary<string, object>()
 			{
 				{"AnTitle_BackAd", SingletonMonoBehaviour<AnalyticsManager>.Instance.AnTitle_BackAd}
-			};
-			Analytics.CustomEvent(eventName2, parameters2);
+			});
 
 			
 			}else{
@@ -43,10 +39,10 @@ public class ReturnTitle : MonoBehaviour {
 
 				//オプションパネル閉じる
 		        if(GameObject.Find("PausePanel") != null){
-                GameObject.Find("PausePanel").GetComponent<Transform>().gameObject.SetActive(false);
+                GameObject.Find("PausePanel").SetActive(false);
                 }
                 if(GameObject.Find("OptionsTint") != null){
-                GameObject.Find("OptionsTint").GetComponent<Transform>().gameObject.SetActive(false);
+                GameObject.Find("OptionsTint").SetActive(false);
 				}
 				//ポーズ解除
 				GameObject.Find("UI").GetComponent<Pause>().UnPause();

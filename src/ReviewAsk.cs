@@ -45,7 +45,7 @@ public class ReviewAsk : MonoBehaviour {
 		
 		}
 		
-		Obj_ReviewAsk.GetComponent<Transform>().gameObject.SetActive(false);
+		Obj_ReviewAsk.SetActive(false);
 	}
 	void Update()
 	{
@@ -54,15 +54,13 @@ public class ReviewAsk : MonoBehaviour {
 		
 			//1回目しか出ないから1以下でOK
 			if(SingletonMonoBehaviour<AnalyticsManager>.Instance.Review_Display <= 1){
-				Obj_ReviewAsk.GetComponent<Transform>().gameObject.SetActive(true);
+				Obj_ReviewAsk.SetActive(true);
 				SingletonMonoBehaviour<AnalyticsManager>.Instance.Review_Display++;
 
-				string eventName = "Options";
-				Dictionary<string, object> parameters = new Dictionary<string, object>()
+				Analytics.CustomEvent("Options", new Dictionary<string, object>()
 				{
 				{"Review_Display", SingletonMonoBehaviour<AnalyticsManager>.Instance.Review_Display}
-				};
-				Analytics.CustomEvent(eventName, parameters);
+				});
 				
 				Debug.Log("Review_Display:"+SingletonMonoBehaviour<AnalyticsManager>.Instance.Review_Display);
 
@@ -79,15 +77,13 @@ public class ReviewAsk : MonoBehaviour {
 	public void ReviewAskButtonYes () {
 
 		SingletonMonoBehaviour<AnalyticsManager>.Instance.Review_Yes++;
-		string eventName3 = "Options";
-		Dictionary<string, object> parameters3 = new Dictionary<string, object>()
+		Analytics.CustomEvent("Options", new Dictionary<string, object>()
 		{
 			{"Review_Yes", SingletonMonoBehaviour<AnalyticsManager>.Instance.Review_Yes}
-		};
-		Analytics.CustomEvent(eventName3, parameters3);
+		});
 		
 		//非表示
-		Obj_ReviewAsk.GetComponent<Transform>().gameObject.SetActive(false);
+		Obj_ReviewAsk.SetActive(false);
 		
 		// Windows players do nothing, and any other platform only logs.
 		if(Application.platform == RuntimePlatform.Android){
@@ -111,15 +107,13 @@ public class ReviewAsk : MonoBehaviour {
 	public void ReviewAskButtonNo () {
 		
 		SingletonMonoBehaviour<AnalyticsManager>.Instance.Review_No++;
-		string eventName3 = "Options";
-		Dictionary<string, object> parameters3 = new Dictionary<string, object>()
+		Analytics.CustomEvent("Options", new Dictionary<string, object>()
 		{
 		    {"Review_No", SingletonMonoBehaviour<AnalyticsManager>.Instance.Review_No}
-        };
-        Analytics.CustomEvent(eventName3, parameters3);
+        });
 		
 		//非表示
-		Obj_ReviewAsk.GetComponent<Transform>().gameObject.SetActive(false);
+		Obj_ReviewAsk.SetActive(false);
 
 	}
 

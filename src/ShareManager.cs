@@ -16,22 +16,21 @@ public class ShareManager : MonoBehaviour
     {
         // アンドロイド用の共有処理
         string shareMessage;
-        string j = Application.systemLanguage.ToString();
-        Debug.Log("言語:"+ j);
+        string systemLanguage = Application.systemLanguage.ToString();
+        Debug.Log("言語:"+ systemLanguage);
         GameObject UI = GameObject.Find("UI");
         if (UI.GetComponent<StartOptions>().EndingFlag1)
         {
             //エンディング1の共有
             //▼Analytics============================
             string eventName;
-            if (j == "Japanese") { eventName = "Share_End1_Language"; }
+            if (systemLanguage == "Japanese") { eventName = "Share_End1_Language"; }
             else { eventName = "Share_End1_Language"; }
-            Dictionary<string, object> Language;
-            Language = new Dictionary<string, object> { { j, 1 } };
+            Dictionary<string, object> Language = new Dictionary<string, object> { { systemLanguage, 1 } };
             Analytics.CustomEvent(eventName, Language);
 
 
-            if (j == "Japanese") { shareMessage = UI.GetComponent<StartOptions>().Share_ShareMessage_Ending_JP; }
+            if (systemLanguage == "Japanese") { shareMessage = UI.GetComponent<StartOptions>().Share_ShareMessage_Ending_JP; }
             else { shareMessage = UI.GetComponent<StartOptions>().Share_ShareMessage_Ending_US; }
         }
         else
@@ -39,13 +38,12 @@ public class ShareManager : MonoBehaviour
             //通常プレイ中の共有
             //▼Analytics============================
             string eventName;
-            if (j == "Japanese") { eventName = "Share"; }
+            if (systemLanguage == "Japanese") { eventName = "Share"; }
             else { eventName = "Share"; }
-            Dictionary<string, object> GamePlay;
-            GamePlay = new Dictionary<string, object> { { "GamePlay", 1 } };
+            Dictionary<string, object> GamePlay = new Dictionary<string, object> { { "GamePlay", 1 } };
             Analytics.CustomEvent(eventName, GamePlay);
 
-            if (j == "Japanese") { shareMessage = UI.GetComponent<StartOptions>().Share_ShareMessage_GamePlay_JP; }
+            if (systemLanguage == "Japanese") { shareMessage = UI.GetComponent<StartOptions>().Share_ShareMessage_GamePlay_JP; }
             else { shareMessage = UI.GetComponent<StartOptions>().Share_ShareMessage_GamePlay_US; }
         }
 

@@ -75,8 +75,7 @@ public class SoundManager : MonoBehaviour
             Instance.volume.BGM = SoundTitleManager.Instance.volume.BGM;
             Instance.volume.SE = SoundTitleManager.Instance.volume.SE;
             Debug.Log("BGMGET:" + Instance.volume.BGM);
-            GameObject SoundManagerC = GameObject.Find("SoundTitleManager");
-            Destroy(SoundManagerC);
+            Destroy(GameObject.Find("SoundTitleManager"));
 
         }
 

@@ -122,10 +122,9 @@ public class StartOptions : MonoBehaviour {
 		//BGM音量引き継ぎ
 		if(GameObject.Find ("SoundTitleManager") != null)
 		{
-			bool flag = false;
 			// PlayerPrefs.GetInt returns 0 for a missing key, so with no saved flag the volumes
 			// are left untouched; any nonzero value counts as true.
-			flag = Convert.ToBoolean(PlayerPrefs.GetInt ("VolumeSave_Flag"));
+			bool flag = Convert.ToBoolean(PlayerPrefs.GetInt ("VolumeSave_Flag"));
 			if(flag)
 			{
 				SoundTitleManager.Instance.volume.BGM = PlayerPrefs.GetFloat ("volume_BGM");

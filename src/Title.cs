@@ -177,9 +177,8 @@ public class Title : MonoBehaviour
         {
             // Unity names an instantiated copy with a "(Clone)" suffix, which is the name every
             // Find for the ad manager in this class uses.
-            GameObject AdMob;
             Vector3 pos = new Vector3(0, 0, 0);
-            AdMob = (GameObject)Resources.Load("Prefabs/AdMobManager");
+            GameObject AdMob = (GameObject)Resources.Load("Prefabs/AdMobManager");
             Instantiate(AdMob, pos, Quaternion.identity);
         }
     }
@@ -481,7 +480,7 @@ public class Title : MonoBehaviour
             if (Time.realtimeSinceStartup >= OtherSelect_OffTime + 2f)
             {
                 OtherSelect_OffFlag = false;
-                OtherSelect_OffTime = 00;
+                OtherSelect_OffTime = 0f;
                 //選択項目表示非表示
                 GameObject.Find("select_Other").GetComponent<Renderer>().enabled = false;
             }
@@ -492,7 +491,7 @@ public class Title : MonoBehaviour
             if (Time.realtimeSinceStartup >= ShareSelect_OffTime + 2f)
             {
                 ShareSelect_OffFlag = false;
-                ShareSelect_OffTime = 00;
+                ShareSelect_OffTime = 0f;
                 //選択項目表示非表示
                 GameObject.Find("select_Share").GetComponent<Renderer>().enabled = false;
             }
